@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+
+namespace com.rennebex.kybernetes.command.reference
+{
+    class SumCommandArg : CommandArg
+    {
+        private Boolean isValid;
+        private List<int> targetList;
+
+        #region accessor
+        public List<int> targetData
+        {
+            get
+            {
+                return this.targetList;
+            }
+            private set
+            {
+                this.targetList = value;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// The first word is the command itself; every later word must be an integer. Splitting on
+        /// single spaces means a double space produces an empty word, and Convert.ToInt32 throws on
+        /// it instead of marking the result invalid.
+        /// </summary>
+        public void split(String arguments)
+        {
+            String[] temp = arguments.Split(' ');
+
+            // With no IDs after the command, isValid is false and targetData is left unchanged.
+            if (temp.Length < 2)
+            {
+                this.isValid = false;
+                return;
+            }
+
+            this.isValid = true;
+            targetData = new List<int>();
+            for (int i = 1; i < temp.Length; i++)
+            {
+                targetData.Add(Convert.ToInt32(temp[i]));
+            }
+            
+        }
+
+        // 正常に解析できたかどうか
+        public Boolean getSplitResult()
+        {
+            return isValid;
+        }
+
+    }
+}

@@ -1,0 +1,43 @@
+using com.rennebex.kybernetes.data.DAO;
+using com.rennebex.kybernetes.data.accessor;
+using com.rennebex.kybernetes.data;
+namespace com.rennebex.kybernetes.command.system
+{
+    class AddTemplateCommand : AbCommand
+    {
+        private string message;
+        protected override bool execute()
+        {
+            // The cast relies on this command always being paired with an AddTemplateCommandArg.
+            AddTemplateCommandArg arg = (AddTemplateCommandArg)argument;
+
+            int targetTaskId = arg.sortID;
+
+            // The template is copied from the task whose number the user typed, passed as its sort
+            // ID.
+            TaskData task = TaskDataAccessor.getObject.getTask(targetTaskId);
+
+            TemplateDataAccessor.getObject.addTemplate(task);
+
+            // Uses task.Contents directly, so getTask must have returned a task here.
+            message = "タスク'" + task.Contents + "'をテンプレートに設定しました。";
+
+            return true;
+        }
+
+        protected override string turnMessage()
+        {
+            return message;
+        }
+
+        protected override string turnErrorMessage()
+        {
+            return DefaultErrorMessage;
+        }
+
+        protected override string turnSplitErrorMessage()
+        {
+            return DefaultSplitErrorMessage;
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using com.rennebex.kybernetes.data.accessor;
+using com.rennebex.kybernetes.data.DAO;
+
+namespace com.rennebex.kybernetes.command.system
+{
+		class TimeAreaSettingCommand : AbCommand
+		{
+				protected override bool execute()
+				{  
+						System.Collections.Generic.List<com.rennebex.kybernetes.data.DAO.TimeAreaData> lista   = com.rennebex.kybernetes.data.accessor.TimeAreaDataAccessor.getObject.getAllTimeArea();
+						// Success is returned whatever happens in the dialog. turnMessage is
+						// empty, so nothing further is printed.
+						form.invokeTimeareaSettingDialog(lista);
+						return true;
+				}
+
+				protected override String turnMessage()
+				{
+						return string.Empty;
+				}
+
+				protected override String turnErrorMessage()
+				{
+						return DefaultErrorMessage;
+				}
+
+				/// <summary>
+				/// Split処理にエラーがあった時に出力する文字列を取得します
+				/// </summary>
+				/// <returns></returns>
+				protected override String turnSplitErrorMessage()
+				{
+						return DefaultSplitErrorMessage;
+				}
+
+		}
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Windows.Forms;
+
+using com.rennebex.kybernetes.data;
+using com.rennebex.kybernetes.data.accessor;
+using com.rennebex.kybernetes.data.DAO;
+
+namespace com.rennebex.kybernetes.command.Control
+{
+    /// <summary>
+    /// Postpones a task. An explicit next date is used as given. Otherwise the task's current
+    /// DoDate is shifted by a day count taken from the argument or from a prompt.
+    /// </summary>
+    class DelayCommand : AbCommand
+    {
+        /// <summary>
+        /// Kept in fields so turnMessage can build the result text after execute has run.
+        /// </summary>
+        int taskID;
+        DateComponent retDate;
+
+        protected override bool execute()
+        {
+            DelayCommandArg param = (DelayCommandArg)argument;
+
+            taskID = param.sortID;
+
+            if (param.nextDate == null)
+            {
+                TaskData task = TaskDataAccessor.getObject.getTask(param.sortID);
+                if (task == null)
+                {
+                    errorType = ErrorType.NoSuchIndex;
+                    return false;
+                }
+
+                retDate = task.DoDate;
+
+                // int.MinValue means no day count was given on the command line, so the user is
+                // asked instead.
+                if (param.DateToSkip != int.MinValue)
+                {
+                    retDate.addDate(param.DateToSkip);
+                }
+                else
+                {
+                    string strDate = form.showInputBox("何日先に延ばしますか？");
+                    // An empty or cancelled prompt counts as 0 days.
+                    if (string.IsNullOrEmpty(strDate))
+                    {
+                        strDate = "0";
+                    }
+
+                    retDate.addDate(Convert.ToInt32(strDate));
+                }
+            }
+            else
+            {
+                retDate = param.nextDate;
+            }
+
+            return TaskDataAccessor.getObject.delayTask(param.sortID, retDate);
+        }
+        protected override string turnMessage()
+        {
+            return "タスク" + taskID + "を" + retDate.getDateString() + "に延期しました。";
+        }
+
+        protected override string turnErrorMessage()
+        {
+            return DefaultErrorMessage;
+        }
+
+        protected override string turnSplitErrorMessage()
+        {
+            return DefaultSplitErrorMessage;
+        }
+    }
+}
