@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using com.rennebex.kybernetes.data.connection;
 using System.Data.SQLite;
-using controller;
 using com.rennebex.kybernetes.data.DAO;
 using System.Windows.Forms;
-using com.rennebex.kybernetes.command.system;
 
 namespace com.rennebex.kybernetes.data.accessor{
 	/// <summary>
