@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -19,6 +21,8 @@ namespace Kybernetes.Tests
     {
         public static readonly BaseForm Form;
         public static readonly CmdDispatcher Dispatcher;
+        /// <summary>The console as the new form showed it.</summary>
+        public static readonly string Banner;
 
         static ProgramFixture()
         {
@@ -27,6 +31,7 @@ namespace Kybernetes.Tests
                 .GetMethod("setAppInfoContainer", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             KybernetesLogger.CurrentLogMode = SettingDataAccessor.getObject.getLogMode();
             Form = new BaseForm();
+            Banner = Console;
             Dispatcher = CmdDispatcher.getDispatcher(Form);
         }
 
@@ -41,13 +46,70 @@ namespace Kybernetes.Tests
                 .Invoke(Form, new object[] { Input, new KeyEventArgs(key) });
         }
 
-        /// <summary>Types a command line and presses Enter; returns what it added to the console.</summary>
-        public static string type(string command)
+        /// <summary>
+        /// Types a command line and presses Enter; returns what it added to the console. Each answer
+        /// goes to the next modal dialog the command opens: its text into the dialog's input and OK,
+        /// "Yes"/"No" to a message box, or null to cancel.
+        /// </summary>
+        public static string type(string command, params string[] answers)
         {
             int before = Console.Length;
+            Queue<string> queue = new Queue<string>(answers);
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog != null && queue.Count > 0)
+                {
+                    answer(dialog, queue.Dequeue());
+                }
+            };
+            timer.Start();
             Input.Text = command;
             press(Keys.Return);
-            return Console.Substring(before);
+            timer.Stop();
+            Assert.Empty(queue);
+            return Console.Length < before ? Console : Console.Substring(before);
+        }
+
+        private static void answer(Form dialog, string text)
+        {
+            if (text == null)
+            {
+                dialog.DialogResult = DialogResult.Cancel;
+            }
+            else if (text == "Yes" || text == "No")
+            {
+                dialog.DialogResult = text == "Yes" ? DialogResult.Yes : DialogResult.No;
+            }
+            else
+            {
+                Control input = dialog.Controls.Cast<Control>().FirstOrDefault(c => c is TextBox || c is ComboBox || c is ListBox);
+                if (input is ListBox)
+                {
+                    ((ListBox)input).SelectedIndex = int.Parse(text);
+                }
+                else if (input != null)
+                {
+                    input.Text = text;
+                }
+                if (dialog.AcceptButton != null)
+                {
+                    dialog.AcceptButton.PerformClick();
+                }
+                else
+                {
+                    dialog.DialogResult = DialogResult.OK;
+                }
+            }
+        }
+
+        /// <summary>The last line a command wrote before the prompt.</summary>
+        public static string answerOf(string command, params string[] answers)
+        {
+            string[] lines = type(command, answers).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            return lines[lines.Length - 2];
         }
     }
 }

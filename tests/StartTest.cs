@@ -1,3 +1,6 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,9 +18,9 @@ namespace Kybernetes.Tests
             Assert.Equal(1000, AppInfoContainer.Version);
             // Program upgrades the database while the app is newer, so a fresh user.db must match.
             Assert.Equal(AppInfoContainer.Version, TaskDataAccessor.getObject.getDBVersion());
-            Assert.Contains("# Kybernetes " + AppInfoContainer.Description, ProgramFixture.Console);
-            Assert.Contains("# Version 1.0.0.0", ProgramFixture.Console);
-            Assert.EndsWith("> ", ProgramFixture.Console);
+            Assert.Contains("# Kybernetes " + AppInfoContainer.Description, ProgramFixture.Banner);
+            Assert.Contains("# Version 1.0.0.0", ProgramFixture.Banner);
+            Assert.EndsWith("> ", ProgramFixture.Banner);
         }
 
         [Fact]
@@ -48,6 +51,23 @@ namespace Kybernetes.Tests
             ProgramFixture.press(Keys.Up);
             Assert.Equal("echoed", ProgramFixture.Input.Text);
             ProgramFixture.press(Keys.Escape);
+        }
+
+        [Fact]
+        public void registeredClassesThatCannotRunAreReportedAndLogged()
+        {
+            using (SQLiteConnection cn = new SQLiteConnection("Data Source=setting.db"))
+            {
+                cn.Open();
+                SQLiteCommand cmd = cn.CreateCommand();
+                cmd.CommandText = "INSERT INTO TBL_COMMAND (CMDSTR, TARGETCLASS, ARGCLASS) VALUES "
+                    + "('ghost', 'No.Such.Command', 'No.Such.CommandArg'), "
+                    + "('broken', 'com.rennebex.kybernetes.command.system.ExitCommand', 'System.Object')";
+                cmd.ExecuteNonQuery();
+            }
+            Assert.Equal("コマンドが見つかりません。", ProgramFixture.Dispatcher.dispatch("ghost"));
+            Assert.Equal("エラーが発生しました。", ProgramFixture.Dispatcher.dispatch("broken"));
+            Assert.Contains("InvalidCastException", File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "kybernetes.log"));
         }
     }
 }

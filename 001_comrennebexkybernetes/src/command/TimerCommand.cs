@@ -40,7 +40,7 @@ namespace com.rennebex.kybernetes.command
                 TaskData task = taskAccessor.getTask(sortid);
                 if (task == null)
                 {
-                    this.errorType = ErrorType.SELECTION_FAIL;
+                    this.errorType = ErrorType.DataNotFound;
                     return false;
                 }
                 taskContents = task.Contents;

@@ -1,7 +1,6 @@
 using System;
 
 using com.rennebex.kybernetes.control;
-using com.rennebex.kybernetes.control.Dialog;
 using com.rennebex.kybernetes.data.accessor;
 using System.Security.AccessControl;
 

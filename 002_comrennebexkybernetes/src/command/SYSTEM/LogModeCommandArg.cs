@@ -1,6 +1,5 @@
 using System;
 
-using com.rennebex.kybernetes.control.Dialog;
 using com.rennebex.kybernetes.control;
 
 namespace com.rennebex.kybernetes.command.SYSTEM
