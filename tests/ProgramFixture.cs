@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Data.SQLite;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
 using com.rennebex.kybernetes.control;
 using com.rennebex.kybernetes.data.accessor;
+using com.rennebex.kybernetes.data.DAO;
 using com.rennebex.kybernetes.view;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -55,14 +58,17 @@ namespace Kybernetes.Tests
         {
             int before = Console.Length;
             Queue<string> queue = new Queue<string>(answers);
+            bool unexpected = false;
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (dialog != null && queue.Count > 0)
+                if (dialog != null)
                 {
-                    answer(dialog, queue.Dequeue());
+                    // A dialog nobody expected is cancelled, and the test fails below.
+                    unexpected |= queue.Count == 0;
+                    answer(dialog, queue.Count > 0 ? queue.Dequeue() : null);
                 }
             };
             timer.Start();
@@ -70,6 +76,7 @@ namespace Kybernetes.Tests
             press(Keys.Return);
             timer.Stop();
             Assert.Empty(queue);
+            Assert.False(unexpected, "unexpected dialog after: " + command);
             return Console.Length < before ? Console : Console.Substring(before);
         }
 
@@ -111,5 +118,39 @@ namespace Kybernetes.Tests
             string[] lines = type(command, answers).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             return lines[lines.Length - 2];
         }
+
+        /// <summary>Adds a task with the add command and returns its number.</summary>
+        public static int addTask(string arguments)
+        {
+            string message = answerOf("add " + arguments);
+            return int.Parse(Regex.Match(message, @"タスクNo\.(-?\d+)「").Groups[1].Value);
+        }
+
+        public static TaskData task(int sortID)
+        {
+            return TaskDataAccessor.getObject.getTask(sortID);
+        }
+
+        /// <summary>Empties the user's tables, for tests that read every task.</summary>
+        public static void resetTasks()
+        {
+            using (SQLiteConnection cn = new SQLiteConnection("Data Source=user.db"))
+            {
+                cn.Open();
+                SQLiteCommand cmd = cn.CreateCommand();
+                cmd.CommandText = "DELETE FROM TBL_TASKS; DELETE FROM TBL_COMMENT; DELETE FROM TBL_TEMPLATE";
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>The task panel, one string a row: its labels' texts joined by '|'.</summary>
+        public static List<string> panelRows()
+        {
+            return Panel.Controls.Cast<Control>()
+                .Select(row => string.Join("|", row.Controls.Cast<Control>().Select(label => label.Text)))
+                .ToList();
+        }
+
+        public static Panel Panel { get { return (Panel)Form.Controls.Find("pnlTask", true)[0]; } }
     }
 }

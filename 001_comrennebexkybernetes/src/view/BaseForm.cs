@@ -867,7 +867,6 @@ namespace com.rennebex.kybernetes.view
 		{
 			this.rTotalConsole.Text = string.Empty;
 
-			Font font = this.rTotalConsole.SelectionFont;
 			int idx;
 			Color txtColor;
 
@@ -886,8 +885,6 @@ namespace com.rennebex.kybernetes.view
 				this.rTotalConsole.SelectionColor = txtColor;
 				this.rTotalConsole.Select(this.rTotalConsole.Text.Length, 0);
 			}
-
-			font.Dispose();
 		}
 
 		public void showOnPanel(List<TaskData> taskList)

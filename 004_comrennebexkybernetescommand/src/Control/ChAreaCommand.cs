@@ -11,11 +11,11 @@ namespace com.rennebex.kybernetes.command.Control
         {
             param = (ChAreaCommandArg)argument;
 
-            // Existence is checked first so that a missing task reports NoSuchIndex rather than a
+            // Existence is checked first so that a missing task reports DataNotFound rather than a
             // plain failure.
             if (!param.dataExists())
             {
-                errorType = ErrorType.NoSuchIndex;
+                errorType = ErrorType.DataNotFound;
                 return false;
             }
 

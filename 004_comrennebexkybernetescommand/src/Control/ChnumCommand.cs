@@ -19,7 +19,7 @@ namespace com.rennebex.kybernetes.command.Control {
 
             // An unknown current number is reported as a data error.
             if (target == null) {
-                errorType = ErrorType.Data;
+                errorType = ErrorType.DataNotFound;
                 return false;
             }
 

@@ -30,7 +30,7 @@ namespace com.rennebex.kybernetes.command.Control
                 TaskData task = TaskDataAccessor.getObject.getTask(param.sortID);
                 if (task == null)
                 {
-                    errorType = ErrorType.NoSuchIndex;
+                    errorType = ErrorType.DataNotFound;
                     return false;
                 }
 

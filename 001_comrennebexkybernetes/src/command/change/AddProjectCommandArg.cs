@@ -1,4 +1,5 @@
 using System;
+using com.rennebex.kybernetes.command.template;
 
 namespace com.rennebex.kybernetes.command.change
 {

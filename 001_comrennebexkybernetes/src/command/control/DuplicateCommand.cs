@@ -18,7 +18,7 @@ namespace com.rennebex.kybernetes.command.Control
             TaskData target = taskAccesor.getTask(param.sortID);
             if (target == null)
             {
-                this.errorType = ErrorType.SELECTION_FAIL;
+                this.errorType = ErrorType.DataNotFound;
                 return false;
             }
 
