@@ -10,7 +10,7 @@ namespace com.rennebex.kybernetes.command.Control {
 
             // A missing task is reported as a data error before anything is cleared.
             if (!param.dataExists()) {
-                errorType = ErrorType.Data;
+                errorType = ErrorType.DataNotFound;
                 return false;
             }
 

@@ -1,4 +1,5 @@
 using System;
+using com.rennebex.kybernetes.command.template;
 using System.Linq;
 using com.rennebex.kybernetes.data;
 

@@ -24,7 +24,7 @@ namespace com.rennebex.kybernetes.command.control {
 
 			//task not found.
 			if(data == null) {
-				errorType = AbCommand.ErrorType.DataNotFound;
+				errorType = ErrorType.DataNotFound;
 				return false;
 			}
 

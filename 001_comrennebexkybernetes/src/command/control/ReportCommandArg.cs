@@ -1,4 +1,5 @@
 using System;
+using com.rennebex.kybernetes.command.template;
 using com.rennebex.kybernetes.data;
 
 namespace com.rennebex.kybernetes.command.control

@@ -65,7 +65,7 @@ namespace com.rennebex.kybernetes.command.control
                 }
             }
 
-            return true;
+            return isSuccess;
         }
 
         protected override string turnMessage()

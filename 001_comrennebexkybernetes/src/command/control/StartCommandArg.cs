@@ -1,4 +1,5 @@
 using System;
+using com.rennebex.kybernetes.command.template;
 using System.Linq;
 
 namespace com.rennebex.kybernetes.command.control
