@@ -92,7 +92,8 @@ namespace Kybernetes.Tests
             }
             else
             {
-                Control input = dialog.Controls.Cast<Control>().FirstOrDefault(c => c is TextBox || c is ComboBox || c is ListBox);
+                // The file dialogs' name box is their last plain ComboBox.
+                Control input = dialog.Controls.Cast<Control>().LastOrDefault(c => c.GetType() == typeof(TextBox) || c.GetType() == typeof(ComboBox) || c is ListBox);
                 if (input is ListBox)
                 {
                     ((ListBox)input).SelectedIndex = int.Parse(text);

@@ -1,3 +1,4 @@
+using com.rennebex.kybernetes.command.template;
 using com.rennebex.kybernetes.data.DAO;
 using com.rennebex.kybernetes.data.accessor;
 namespace com.rennebex.kybernetes.command.system
