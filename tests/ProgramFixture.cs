@@ -52,23 +52,27 @@ namespace Kybernetes.Tests
         /// <summary>
         /// Types a command line and presses Enter; returns what it added to the console. Each answer
         /// goes to the next modal dialog the command opens: its text into the dialog's input and OK,
-        /// "Yes"/"No" to a message box, or null to cancel.
+        /// "Yes"/"No" to a message box, null to cancel, or an action that works the dialog itself.
         /// </summary>
-        public static string type(string command, params string[] answers)
+        public static string type(string command, params object[] answers)
         {
             int before = Console.Length;
-            Queue<string> queue = new Queue<string>(answers);
+            Queue<object> queue = new Queue<object>(answers);
             bool unexpected = false;
+            HashSet<Form> answered = new HashSet<Form>();
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !answered.Contains(f));
                 if (dialog != null)
                 {
-                    // A dialog nobody expected is cancelled, and the test fails below.
+                    // A dialog nobody expected is cancelled, and the test fails below. The answer
+                    // runs after this tick, so a dialog it opens in turn gets the next answer.
+                    answered.Add(dialog);
                     unexpected |= queue.Count == 0;
-                    answer(dialog, queue.Count > 0 ? queue.Dequeue() : null);
+                    object next = queue.Count > 0 ? queue.Dequeue() : null;
+                    dialog.BeginInvoke((MethodInvoker)(() => answer(dialog, next)));
                 }
             };
             timer.Start();
@@ -80,9 +84,14 @@ namespace Kybernetes.Tests
             return Console.Length < before ? Console : Console.Substring(before);
         }
 
-        private static void answer(Form dialog, string text)
+        private static void answer(Form dialog, object answer)
         {
-            if (text == null)
+            string text = answer as string;
+            if (answer is Action<Form>)
+            {
+                ((Action<Form>)answer)(dialog);
+            }
+            else if (text == null)
             {
                 dialog.DialogResult = DialogResult.Cancel;
             }
@@ -114,7 +123,7 @@ namespace Kybernetes.Tests
         }
 
         /// <summary>The last line a command wrote before the prompt.</summary>
-        public static string answerOf(string command, params string[] answers)
+        public static string answerOf(string command, params object[] answers)
         {
             string[] lines = type(command, answers).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             return lines[lines.Length - 2];
@@ -142,6 +151,17 @@ namespace Kybernetes.Tests
                 cmd.CommandText = "DELETE FROM TBL_TASKS; DELETE FROM TBL_COMMENT; DELETE FROM TBL_TEMPLATE";
                 cmd.ExecuteNonQuery();
             }
+        }
+
+        /// <summary>The first control of a dialog with the given text or of the given type and index.</summary>
+        public static T control<T>(Form dialog, int index = 0) where T : Control
+        {
+            return dialog.Controls.OfType<T>().Where(c => c.GetType() == typeof(T)).ElementAt(index);
+        }
+
+        public static void click(Form dialog, string text)
+        {
+            dialog.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
         }
 
         /// <summary>The task panel, one string a row: its labels' texts joined by '|'.</summary>

@@ -18,7 +18,7 @@ namespace com.rennebex.kybernetes.command.reference {
 
             // An unknown sort ID is reported as a data error rather than a split error.
             if (target == null) {
-                errorType = ErrorType.Data;
+                errorType = ErrorType.DataNotFound;
                 return false;
             }
             List<string> outMessages = new List<string>();

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using com.rennebex.kybernetes.command.reference;
 using com.rennebex.kybernetes.data.accessor;
 using com.rennebex.kybernetes.data.DAO;
-using com.rennebex.kybernetes.service;
-using com.rennebex.kybernetes.ui.reference;
-using com.rennebex.kybernetes.structure;
 using System.Windows.Forms;
 
 namespace com.rennebex.kybernetes.command.CRUD
