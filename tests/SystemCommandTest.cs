@@ -109,6 +109,15 @@ namespace Kybernetes.Tests
         }
 
         [Fact]
+        public void creditShowsTheProgramsInfo()
+        {
+            string shown = null;
+            Action<Form> read = dialog => { shown = dialog.Controls[0].Text; dialog.DialogResult = DialogResult.OK; };
+            Assert.Equal("credit" + Environment.NewLine + "> ", ProgramFixture.type("credit", read));
+            Assert.Equal("Kybernetes\nタスクプランナー\nVersion 1.0.0.0\nCopyright © rennebex", shown);
+        }
+
+        [Fact]
         public void colourCommandsChangeTheConsoleOrReportTheCancel()
         {
             Assert.Equal("操作がキャンセルされました。", ProgramFixture.answerOf("bgcolor", new string[] { null }));
