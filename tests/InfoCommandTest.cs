@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-using com.rennebex.kybernetes.data;
 using com.rennebex.kybernetes.data.accessor;
 using com.rennebex.kybernetes.data.DAO;
 using F = Kybernetes.Tests.ProgramFixture;

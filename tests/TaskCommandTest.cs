@@ -106,7 +106,9 @@ namespace Kybernetes.Tests
         {
             F.resetTasks();
             F.Dispatcher.dispatch("date 20240407");
-            int[] before = { F.addTask("一 @:A D:20240407 C:その他 F:5 P: T: N:7"), F.addTask("二 @:B D:20240407 C:その他 F:5 P: T: N:3"), F.addTask("三 @:A D:20240408 C:その他 F:5 P: T: N:55") };
+            F.addTask("一 @:A D:20240407 C:その他 F:5 P: T: N:7");
+            F.addTask("二 @:B D:20240407 C:その他 F:5 P: T: N:3");
+            F.addTask("三 @:A D:20240408 C:その他 F:5 P: T: N:55");
             Assert.Equal("番号の再設定を行いました。", F.answerOf("renum"));
             Assert.Equal(new[] { 10, 20, 30 }, TaskDataAccessor.getObject.getAllTaskList().Select(t => t.SortID));
             Assert.Equal(new[] { "一", "二", "三" }, TaskDataAccessor.getObject.getAllTaskList().Select(t => t.Contents));
