@@ -56,6 +56,8 @@ INSERT INTO TBL_COMMAND (CMDSTR, TARGETCLASS, ARGCLASS, SUMMARY, DETAIL) VALUES
  'タスクにプロジェクトを設定します。', 'addproject <番号> [プロジェクト]  省略した場合は一覧から選びます。'),
 ('addtag', 'com.rennebex.kybernetes.command.change.AddTagCommand', 'com.rennebex.kybernetes.command.change.AddTagCommandArg',
  'タスクにタグを追加します。', 'addtag <番号> [タグ]  省略した場合は一覧から選びます。'),
+('addpath', 'com.rennebex.kybernetes.command.change.AddPathCommand', 'com.rennebex.kybernetes.command.change.AddPathCommandArg',
+ 'タスクにstartで開くファイルを設定します。', 'addpath <番号> [パス]  省略した場合はダイアログで選びます。'),
 ('cleartag', 'com.rennebex.kybernetes.command.Control.ClearTagCommand', 'com.rennebex.kybernetes.command.Control.ClearTagCommandArg',
  'タスクのタグをクリアします。', 'cleartag <番号>'),
 ('start', 'com.rennebex.kybernetes.command.control.StartCommand', 'com.rennebex.kybernetes.command.control.StartCommandArg',

@@ -7,6 +7,7 @@ using Xunit;
 
 using com.rennebex.kybernetes.data.accessor;
 using com.rennebex.kybernetes.data.DAO;
+using com.rennebex.kybernetes.view;
 using F = Kybernetes.Tests.ProgramFixture;
 
 namespace Kybernetes.Tests
@@ -184,6 +185,30 @@ namespace Kybernetes.Tests
             Assert.Equal("処理途中でエラーが発生しました。", F.answerOf("addtag " + no, ""));
             Assert.Equal("タグをクリアしました。", F.answerOf("cleartag " + no));
             Assert.Equal("", F.task(no).Tags);
+        }
+
+        [Fact]
+        public void addpathSetsTheFileByWordOrDialog()
+        {
+            int no = F.addTask("パス @:A D:20240414 C:その他 F:5 P: T:");
+            Assert.Equal("タスク " + no + " にパスを設定しました。", F.answerOf("addpath " + no + " /bin/true"));
+            Assert.Equal("/bin/true", TaskDataAccessor.getObject.getPath(no));
+            F.type("list 20240414");
+            Assert.EndsWith("|*", F.panelRows().Single(r => r.StartsWith(no + "|")));
+
+            Type shown = null;
+            Action<Form> fileDialog = dialog =>
+            {
+                shown = dialog.GetType();
+                dialog.Controls.OfType<TextBox>().Single().Text = "/bin/ls";
+                dialog.AcceptButton.PerformClick();
+            };
+            F.answerOf("addpath " + no, fileDialog);
+            Assert.Equal(typeof(FileInputBox), shown);
+            Assert.Equal("/bin/ls", TaskDataAccessor.getObject.getPath(no));
+            Assert.Equal("処理を中断しました。", F.answerOf("addpath " + no, new string[] { null }));
+            Assert.Equal("/bin/ls", TaskDataAccessor.getObject.getPath(no));
+            Assert.Equal("対象タスクがありません。", F.answerOf("addpath 99999 /bin/true"));
         }
 
         [Fact]

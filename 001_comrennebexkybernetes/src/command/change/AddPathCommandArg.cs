@@ -1,6 +1,7 @@
 using System;
 
 using com.rennebex.kybernetes.command;
+using com.rennebex.kybernetes.command.template;
 
 namespace com.rennebex.kybernetes.command.change
 {
