@@ -224,6 +224,22 @@ namespace Kybernetes.Tests
         }
 
         [Fact]
+        public void listRemainAndGoingFilterByState()
+        {
+            F.Dispatcher.dispatch("date 20240420");
+            int started = F.addTask("進行中 @:A D:20240420 C:会議 F:30 P: T:");
+            int waiting = F.addTask("未着手 @:B D:20240420 C:会議 F:30 P: T:");
+            F.answerOf("start " + started + " 09:00");
+
+            F.Dispatcher.dispatch("list remain");
+            Assert.Contains(F.panelRows(), r => r.StartsWith(waiting + "|"));
+            F.Dispatcher.dispatch("list going");
+            Assert.Contains(F.panelRows(), r => r.StartsWith(started + "|"));
+            Assert.DoesNotContain(F.panelRows(), r => r.StartsWith(waiting + "|"));
+            F.Dispatcher.dispatch("date today");
+        }
+
+        [Fact]
         public void pwdSaysWhenNothingRuns()
         {
             F.resetTasks();
