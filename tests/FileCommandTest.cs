@@ -19,7 +19,7 @@ namespace Kybernetes.Tests
             int no = F.addTask("定型作業 @:A D:20240601 C:会議 F:25 P:tp T:tt");
             Assert.Equal("タスク'定型作業'をテンプレートに設定しました。", F.answerOf("addtemplate " + no));
             Assert.Equal("定型作業", TemplateDataAccessor.getObject.getAllTemplate().Single().Contents);
-            Assert.Equal("エラーが発生しました。", F.answerOf("addtemplate 99999"));
+            Assert.Equal("対象タスクがありません。", F.answerOf("addtemplate 99999"));
 
             string[] lines = F.type("template", "0", "20240602", "b").Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             Assert.Equal("処理が完了しました。", lines[1]);

@@ -58,6 +58,7 @@ namespace Kybernetes.Tests
 
             Assert.Equal("対象タスクがありません。", F.answerOf("clearcomment 99999"));
             Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("clearcomment x"));
+            Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("clearcomment"));
         }
 
         [Fact]
@@ -83,6 +84,7 @@ namespace Kybernetes.Tests
             F.answerOf("end " + a + " 00:20", "");
             Assert.Contains("合計：" + nl + "予想時間：01:15 ( 75 分)" + nl + "実績時間：00:30 ( 30 分)", F.type("sum " + a + " " + b + " 99999"));
             Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("sum"));
+            Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("sum " + a + " x"));
         }
 
         [Fact]
@@ -97,6 +99,7 @@ namespace Kybernetes.Tests
             Assert.Contains(" " + b + " 09:00 ～ 09:30  実行中" + nl + " " + c + " 09:30 ～ 10:15  次" + nl + nl + "終了予定時間 10:15", simulated);
             Assert.DoesNotContain("済", simulated);
             Assert.Equal("対象タスクがありません。", F.answerOf("simulate 20240706"));
+            Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("simulate 2024"));
         }
 
         [Fact]

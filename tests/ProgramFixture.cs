@@ -130,9 +130,9 @@ namespace Kybernetes.Tests
         }
 
         /// <summary>Adds a task with the add command and returns its number.</summary>
-        public static int addTask(string arguments)
+        public static int addTask(string arguments, params object[] answers)
         {
-            string message = answerOf("add " + arguments);
+            string message = answerOf("add " + arguments, answers);
             return int.Parse(Regex.Match(message, @"タスクNo\.(-?\d+)「").Groups[1].Value);
         }
 

@@ -58,6 +58,12 @@ namespace Kybernetes.Tests
             Assert.Equal("beta", task.Project);
             Assert.Equal("t", task.Tags);
             Assert.Equal("日付に不備がありました。お手数ですが最初からやり直してください。", F.answerOf("add x", "20241332"));
+            Assert.Equal("見積時間に不備がありました。お手数ですが最初からやり直してください。", F.answerOf("add x @:A D:20240402 C:会議", "abc"));
+
+            // A lone key letter is a plain word, and a date that is no date is asked for again.
+            task = F.task(F.addTask("d @:A D:20241340 C:会議 F:5 P: T:", "20240402"));
+            Assert.Equal("d", task.Contents);
+            Assert.Equal("2024/04/02", task.DoDate.getDateString("yyyy/MM/dd"));
         }
 
         [Fact]
@@ -80,8 +86,21 @@ namespace Kybernetes.Tests
             Assert.Equal(99, task.CategID);
             Assert.Equal(15, task.ForecastMin);
             Assert.Equal("z", task.Tags);
+            Assert.Equal("見積時間に不備がありました。お手数ですが最初からやり直してください。", F.answerOf("update " + no, "更新後", "20240405", "d", "未登録", "abc"));
+
+            // A lone key letter is plain text, only the first word is taken, an empty word from a
+            // doubled space keeps the contents, and a date that is no date is skipped.
+            F.answerOf("update " + no + " d");
+            Assert.Equal("d", F.task(no).Contents);
+            F.answerOf("update " + no + " 新 名前");
+            Assert.Equal("新", F.task(no).Contents);
+            F.answerOf("update " + no + " F:20  D:20241340");
+            Assert.Equal("新", F.task(no).Contents);
+            Assert.Equal(20, F.task(no).ForecastMin);
+            Assert.Equal("2024/04/05", F.task(no).DoDate.getDateString("yyyy/MM/dd"));
 
             Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("update 99999 F:10"));
+            Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("update"));
         }
 
         [Fact]
@@ -100,6 +119,7 @@ namespace Kybernetes.Tests
             Assert.Equal("3件のタスクを削除しました。", F.answerOf("delete F:951 T:953", "Yes"));
             Assert.Null(F.task(952));
             Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("delete f:x t:2"));
+            Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("delete f t"));
         }
 
         [Fact]
@@ -176,6 +196,7 @@ namespace Kybernetes.Tests
             Assert.Equal("プロジェクトを設定しました。", F.answerOf("addproject " + no, "delta"));
             Assert.Equal("delta", F.task(no).Project);
             Assert.Equal("処理を中断しました。", F.answerOf("addproject " + no, new string[] { null }));
+            Assert.Equal("対象タスクがありません。", F.answerOf("addproject 99999 x"));
 
             Assert.Equal("タグを追加しました。", F.answerOf("addtag " + no + " t1"));
             F.answerOf("addtag " + no + " t1");
@@ -183,6 +204,7 @@ namespace Kybernetes.Tests
             F.answerOf("addtag " + no, "t2");
             Assert.Equal("x,t1,t2", F.task(no).Tags);
             Assert.Equal("処理途中でエラーが発生しました。", F.answerOf("addtag " + no, ""));
+            Assert.Equal("対象タスクがありません。", F.answerOf("addtag 99999 x"));
             Assert.Equal("タグをクリアしました。", F.answerOf("cleartag " + no));
             Assert.Equal("", F.task(no).Tags);
         }

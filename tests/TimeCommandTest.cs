@@ -31,6 +31,7 @@ namespace Kybernetes.Tests
             Assert.Equal("10:30", startOf(b));
 
             Assert.Equal("対象タスクがありません。", F.answerOf("start 99999"));
+            Assert.Equal("対象タスクがありません。", F.answerOf("start 99999 09:00"));
             Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("start " + a + " soon"));
         }
 
@@ -81,6 +82,13 @@ namespace Kybernetes.Tests
             F.answerOf("start " + next.SortID + " 09:00");
             F.answerOf("end " + next.SortID + " 09:30", "", "0");
             Assert.Empty(TaskDataAccessor.getObject.getDailyTaskList(new DateComponent("20240518")));
+
+            // An answer that is no number adds no next one either.
+            F.answerOf("clear " + next.SortID);
+            F.answerOf("start " + next.SortID + " 09:00");
+            Assert.DoesNotContain("エラー", F.type("end " + next.SortID + " 09:30", "", "x"));
+            Assert.True(F.task(next.SortID).EndTime.IsValid);
+            Assert.Empty(TaskDataAccessor.getObject.getDailyTaskList(new DateComponent("20240518")));
         }
 
         [Fact]
@@ -96,6 +104,7 @@ namespace Kybernetes.Tests
             Assert.Equal("15:10", startOf(b));
             Assert.Equal("15:10", endOf(b));
             Assert.Equal("対象タスクがありません。", F.answerOf("check 99999"));
+            Assert.Equal("対象タスクがありません。", F.answerOf("check 99999 09:00"));
         }
 
         [Fact]
@@ -124,6 +133,7 @@ namespace Kybernetes.Tests
             Assert.Equal(35, copy.ForecastMin);
             Assert.False(copy.StartTime.IsValid);
             Assert.Equal("13:25 <中断>を中断 ", CommentDataAccessor.getObject.getComment(copy.TaskID).Single().Comment);
+            Assert.Equal("対象タスクがありません。", F.answerOf("pause 99999 13:25"));
         }
 
         [Fact]

@@ -147,18 +147,26 @@ namespace com.rennebex.kybernetes.command
                 }
                 else
                 {
-                    // A plain value that is not an integer throws here, because no message is set
-                    // first.
-                    td.ForecastMin = Convert.ToInt32(fc);
+                    // A plain value must be whole minutes; anything else stops the update.
+                    int min;
+                    if (!int.TryParse(fc, out min))
+                    {
+                        message = "見積時間に不備がありました。お手数ですが最初からやり直してください。";
+                        return false;
+                    }
+                    td.ForecastMin = min;
                 }
 
             }
 
             TaskDataAccessor dataAccessor = TaskDataAccessor.getObject;
-            // The success message is set before the update runs, so it is still set if updateTask
-            // returns false.
+            // The success message is set only after the update succeeds.
+            if (!dataAccessor.updateTask(td))
+            {
+                return false;
+            }
             message = "タスクNo." + td.SortID + "を更新しました。";
-            return dataAccessor.updateTask(td);
+            return true;
         }
 
         protected override string turnMessage()
@@ -168,9 +176,8 @@ namespace com.rennebex.kybernetes.command
 
         protected override string turnErrorMessage()
         {
-            // This only checks for an exact empty string. A null message is passed through as
-            // null.
-            if (string.Empty == message)
+            // With no message set, the default text is shown.
+            if (string.IsNullOrEmpty(message))
             {
                 return DefaultErrorMessage;
             }

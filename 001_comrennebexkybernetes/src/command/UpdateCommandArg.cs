@@ -22,14 +22,14 @@ namespace com.rennebex.kybernetes.command
         public bool changeDialog { get; private set; }
 
         /// <summary>
-        /// Assumes an id token exists; input with no second token throws IndexOutOfRange.
+        /// Without an id token the data stays null and the split fails.
         /// </summary>
         public void split(string arguments)
         {
             //文字列配列化
             string[] splitted_arguments = arguments.Split(' ');
             
-            string targetId = splitted_arguments[1];
+            string targetId = splitted_arguments.Length > 1 ? splitted_arguments[1] : string.Empty;
             List<string> argument_list = new List<string>();
 
             //引数文字列部分をリストにする。
@@ -59,7 +59,8 @@ namespace com.rennebex.kybernetes.command
             foreach (string str in argument_list)
             {
                 string[] splitArg = str.Split(':');
-                switch (splitArg[0].ToUpper())
+                // A word with no colon, such as a lone "d", is plain text.
+                switch (splitArg.Length > 1 ? splitArg[0].ToUpper() : string.Empty)
                 {
                     case "@":
                         // The time slot must be exactly one character and is stored without
@@ -108,8 +109,8 @@ namespace com.rennebex.kybernetes.command
                     default:
                         // Plain text replaces the contents only when the task already has
                         // contents; with several words the last one is kept, and text after a
-                        // colon is dropped.
-                        if (!string.IsNullOrEmpty(this._data.Contents))
+                        // colon is dropped. The empty words of doubled spaces are skipped.
+                        if (!string.IsNullOrEmpty(this._data.Contents) && splitArg[0] != string.Empty)
                         {
                             //タスク内容が設定されていれば、タスク内容を更新する。
                             this._data.Contents = splitArg[0];

@@ -51,8 +51,8 @@ namespace com.rennebex.kybernetes.command.CRUD
                 if (String.Equals(partsForOne[0].ToLower(), "f"))
                 {//First指定系文字列が見つかる
                     int first;
-                    // A token "f" with no colon has no value part and throws here.
-                    if (int.TryParse(partsForOne[1], out first))
+                    // A token "f" with no colon has no value part and fails the split.
+                    if (partsForOne.Length > 1 && int.TryParse(partsForOne[1], out first))
                     {//First値変換成功
                         this.targetIDFrom = first;
                         this.isValid = true;
@@ -66,7 +66,7 @@ namespace com.rennebex.kybernetes.command.CRUD
                 if (String.Equals(partsForOne[0].ToLower(), "t"))
                 {//Second指定系文字列が見つかる
                     int second;
-                    if (int.TryParse(partsForOne[1], out second))
+                    if (partsForOne.Length > 1 && int.TryParse(partsForOne[1], out second))
                     {//Second値変換成功
                         this.targetIDTo = second;
                         this.isValid = true;

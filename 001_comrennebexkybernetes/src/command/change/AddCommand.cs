@@ -132,9 +132,13 @@ namespace com.rennebex.kybernetes.command.change {
                     }
                 }
                 else {
-                    // Plain text is read as whole minutes; Convert.ToInt32 throws on text that is
-                    // not a number.
-                    newTaskData.ForecastMin = System.Convert.ToInt32(forecastMinStr);
+                    // Plain text is read as whole minutes; text that is not a number stops the add.
+                    int forecastMin;
+                    if (!int.TryParse(forecastMinStr, out forecastMin)) {
+                        this.message = "見積時間に不備がありました。お手数ですが最初からやり直してください。";
+                        return false;
+                    }
+                    newTaskData.ForecastMin = forecastMin;
                 }
             }
 

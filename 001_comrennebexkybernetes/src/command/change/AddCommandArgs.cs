@@ -57,10 +57,10 @@ namespace com.rennebex.kybernetes.command.change
                 }
                 else
                 {
-                    // A known key with no colon, such as a lone "D", makes inputParam[1] throw.
+                    // A word with no colon, such as a lone "D", is a plain word and goes to the contents.
                     string[] inputParam = temp.Split(new char[] { ':' });
 
-                    switch (inputParam[0].ToUpper())
+                    switch (inputParam.Length > 1 ? inputParam[0].ToUpper() : string.Empty)
                     {
                         // Only one-character slot values are accepted; longer values are ignored
                         // and the slot is left unset.
@@ -73,10 +73,17 @@ namespace com.rennebex.kybernetes.command.change
                             break;
                         case "D":
                             // Only four-digit or eight-digit dates are passed to DateComponent;
-                            // any other length is dropped.
+                            // any other length, or a date it rejects, is dropped.
                             if (inputParam[1].Length == 4 || inputParam[1].Length == 8)
                             {
-                                _data.DoDate = new DateComponent(inputParam[1]);
+                                try
+                                {
+                                    _data.DoDate = new DateComponent(inputParam[1]);
+                                }
+                                catch (Exception)
+                                {
+                                    //日付にできない値は無視する（後で日付を入力する）
+                                }
                             }
                             break;
                         case "C":

@@ -17,6 +17,14 @@ namespace com.rennebex.kybernetes.command.change
 						AddProjectCommandArg castedArgument = (AddProjectCommandArg)this.argument;
 						string newPrjName;
 
+						// The update succeeds even when no task has the number, so that is checked
+						// first.
+						if (!castedArgument.dataExists())
+						{
+								errorType = ErrorType.DataNotFound;
+								return false;
+						}
+
 						if (castedArgument.useDialog)
 						{
 								// ダイアログレーヤでプロジェクトリストを取得する
@@ -39,10 +47,13 @@ namespace com.rennebex.kybernetes.command.change
 						}
 
 						// dbアクセスして、プロジェクトを追加するDB操作を行う
+						// message is set only after the update succeeds.
+						if (!TaskDataAccessor.getObject.updateProjectofTask(castedArgument.sortID, newPrjName))
+						{
+								return false;
+						}
 						this.message = "プロジェクトを設定しました。";
-						// message is set before the update, so a failed update also yields this
-						// text from turnErrorMessage.
-						return TaskDataAccessor.getObject.updateProjectofTask(castedArgument.sortID, newPrjName);
+						return true;
 
 				}
 

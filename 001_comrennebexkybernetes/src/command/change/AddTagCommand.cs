@@ -24,6 +24,14 @@ namespace com.rennebex.kybernetes.command.change
 						AddTagCommandArg castedArgument = (AddTagCommandArg)this.argument;
 						TaskDataAccessor tda = TaskDataAccessor.getObject;
 
+						// The update succeeds even when no task has the number, so that is checked
+						// first.
+						if (!castedArgument.dataExists())
+						{
+								errorType = ErrorType.DataNotFound;
+								return false;
+						}
+
 						string newTagName;
 
 						if (castedArgument.useDialog)

@@ -22,18 +22,29 @@ namespace com.rennebex.kybernetes.command.change
         /// <summary>
         /// splitData[0] is the command word and only splitData[1] is read. A token with ":" is
         /// taken as a date from the text after the first colon. Otherwise it must parse as an
-        /// integer sort ID.
+        /// integer sort ID. Without a second word, or with a date DateComponent rejects, the
+        /// split fails.
         /// </summary>
         public void split(string arguments)
         {
             string[] splitData = arguments.Split(new char[] { ' ' });
 
-            if (splitData[1].Contains(":") == true)
+            if (splitData.Length < 2)
+            {
+                this.splitResult = false;
+            }
+            else if (splitData[1].Contains(":") == true)
             {
                 string[] delDateData = splitData[1].Split(new char[] { ':' } );
-                this.delDate = new DateComponent(delDateData[1]);
-
-                this.splitResult = true;
+                try
+                {
+                    this.delDate = new DateComponent(delDateData[1]);
+                    this.splitResult = true;
+                }
+                catch (Exception)
+                {
+                    this.splitResult = false;
+                }
             }
             else
             {

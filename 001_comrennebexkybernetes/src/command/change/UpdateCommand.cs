@@ -144,8 +144,14 @@ namespace com.rennebex.kybernetes.command.change
                   }
                 }
                 else {
-                  // Throws FormatException on non-numeric input, and nothing here catches it.
-                  editTask.ForecastMin = Convert.ToInt32(strForecaseMin);
+                  // Plain input must be whole minutes; anything else stops the edit.
+                  int convtedMin;
+                  if(!int.TryParse(strForecaseMin, out convtedMin))
+                  {
+                    this.message = "見積時間に不備がありました。お手数ですが最初からやり直してください。";
+                    return false;
+                  }
+                  editTask.ForecastMin = convtedMin;
                 }
                 string project = null;
                 //プロジェクト名はDropDownから選択をメインとする。
@@ -161,9 +167,12 @@ namespace com.rennebex.kybernetes.command.change
                 editTask.Tags = form.showInputBox("タグを入力してください",editTask.Tags);
             }
 
-            // Set before saving; this is the message shown on success.
+            // Set only after the save succeeds; this is the message shown on success.
+            if(!accessor.updateTask(editTask)) {
+                return false;
+            }
             this.message = "タスクNo." + editTask.SortID + "を更新しました。";
-            return accessor.updateTask(editTask);
+            return true;
         }
         
         protected override string turnMessage()
@@ -173,8 +182,8 @@ namespace com.rennebex.kybernetes.command.change
 
         protected override string turnErrorMessage()
         {
-            // Only an empty string falls back to the default text.
-            if(this.message == string.Empty) {
+            // With no message set, the default text is shown.
+            if(string.IsNullOrEmpty(this.message)) {
                 return DefaultErrorMessage;   
             }
             return this.message;

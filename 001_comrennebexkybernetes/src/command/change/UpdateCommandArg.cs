@@ -34,10 +34,9 @@ namespace com.rennebex.kybernetes.command.change
 
 				public void split(String arguments)
 				{
-						// A second word must exist; a command with no argument throws
-						// IndexOutOfRangeException at splitted[1].
+						// With no second word there is no sort number, and the split fails.
 						String[] splitted = arguments.Split(' ');					
-						String fookingArgument = splitted[1];
+						String fookingArgument = splitted.Length > 1 ? splitted[1] : String.Empty;
 						// Words from the third one on are modifiers in KEY:VALUE form, such as
 						// @:A, D:0515 or F:1.5h.
 						List<String> maquelsDeHealthShop = new List<String>();
@@ -74,14 +73,15 @@ namespace com.rennebex.kybernetes.command.change
 						changeDialog = true;
 						// changeDialog starts as true. Any modifier that is applied sets it to
 						// false, so the dialog is needed only when none apply.
+						bool contentsSet = false;
 						foreach (String currentArgs in maquelsDeHealthShop)
 						{
-								// The keyed cases read eachSplit[1], so those keys require a ':'
-								// followed by a value.
+								// The keyed cases read eachSplit[1], so a word without a ':' is
+								// taken as plain text.
 								String[] eachSplit = currentArgs.Split(':');
 
 								bool isOK;
-								switch (eachSplit[0].ToUpper())
+								switch (eachSplit.Length > 1 ? eachSplit[0].ToUpper() : String.Empty)
 								{
 										// タイムエリア更新
 										case "@":
@@ -98,13 +98,20 @@ namespace com.rennebex.kybernetes.command.change
 										case "D":
 												// Only lengths 4 and 8 are tried, as MMdd or
 												// yyyyMMdd. A value of the right length that is not
-												// a valid date still throws from DateComponent.
+												// a valid date is ignored.
 												isOK = eachSplit[1].Length == 4 || eachSplit[1].Length == 8;
 
 												if (isOK)
 												{
-														this._data.DoDate = new com.rennebex.kybernetes.data.DateComponent(eachSplit[1]);
-														changeDialog = false;
+														try
+														{
+																this._data.DoDate = new com.rennebex.kybernetes.data.DateComponent(eachSplit[1]);
+																changeDialog = false;
+														}
+														catch (Exception)
+														{
+																//日付にできない値は無視する
+														}
 												}
 												break;
 										// カテゴリ更新
@@ -169,12 +176,13 @@ namespace com.rennebex.kybernetes.command.change
 
 										// ここ以下はすべてコンテンツへの設定
 										default:
-												// An unrecognised key replaces Contents with the
-												// part before any ':'. This happens only when
-												// Contents is already non-empty.
-												if (!String.IsNullOrEmpty(this._data.Contents))
+												// The first plain word replaces Contents with the
+												// part before any ':'; later words and the empty
+												// words of doubled spaces are skipped.
+												if (!contentsSet && !String.IsNullOrEmpty(eachSplit[0]))
 												{
 												this._data.Contents = eachSplit[0];
+												contentsSet = true;
 												changeDialog = false;							
 												}
 												break;

@@ -50,7 +50,7 @@ namespace com.rennebex.kybernetes.command.Control
                             }
                             else
                             {
-                                return true;
+                                return false;
                             }
                         }
                         else

@@ -64,7 +64,7 @@ namespace com.rennebex.kybernetes.command.control
                             }
                             else
                             {
-                                return true;
+                                return false;
                             }
                         }
                         else
@@ -88,7 +88,12 @@ namespace com.rennebex.kybernetes.command.control
             else
             {
                 // Manual mode uses the time given with the command. The task fetched above is used
-                // only for its TaskID when a comment is saved.
+                // only for its TaskID when a comment is saved, and must exist.
+                if (task == null)
+                {
+                    this.errorType = ErrorType.DataNotFound;
+                    return false;
+                }
                 if (accessor.startTask(param.sortID, param.reportTime) == true)
                 {
                     //end処理実行

@@ -21,6 +21,11 @@ namespace com.rennebex.kybernetes.command.Control
             //いずれか（日付モードを先に判定する）
 
             string[] splitData = arguments.Split(' ');
+            if (splitData.Length < 2)//引数が無い場合
+            {
+                splitResult = false;
+                return;
+            }
             // The second token decides the mode; a colon means date mode, so date mode is checked
             // before the numeric id.
             if (splitData[1].Contains(":"))//日付モードであると判定

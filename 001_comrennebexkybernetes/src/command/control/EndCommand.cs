@@ -84,9 +84,10 @@ namespace com.rennebex.kybernetes.command.control {
                 return true;
             }
             string ans = form.showInputBox("次回は何日後ですか？0の場合は繰り返しません。", _newData.IsRepeat.ToString());
-            // An answer of "0" or empty ends the task without a next occurrence.
-            if (!string.IsNullOrEmpty(ans) && ans!="0") {
-                _newData.DoDate.addDate(int.Parse(ans));
+            // An answer of "0", empty or not a number ends the task without a next occurrence.
+            int days;
+            if (!string.IsNullOrEmpty(ans) && ans!="0" && int.TryParse(ans, out days)) {
+                _newData.DoDate.addDate(days);
                 _newData.TaskID = da.getMaxTaskID();
                 _newData.SortID = da.getMaxSortID();
                 da.insertTask(_newData);

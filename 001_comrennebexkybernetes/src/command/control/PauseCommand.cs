@@ -22,7 +22,11 @@ namespace com.rennebex.kybernetes.command.control
             TaskDataAccessor taskAccessor = TaskDataAccessor.getObject;
 
             TaskData taskForEnd = taskAccessor.getTask(argForEnd.sortID);
-
+            if (taskForEnd == null)
+            {
+                errorType = ErrorType.DataNotFound;
+                return false;
+            }
 
             // A task that was never started is reported through turnMessage as a normal message,
             // not as an error.

@@ -51,6 +51,12 @@ namespace com.rennebex.kybernetes.command.control
             else
             {
                 // 手動モードの場合はそのまま設定を行う
+                // startTask succeeds even when no task has the number, so that is checked first.
+                if(!param.dataExists())
+                {
+                    errorType = ErrorType.DataNotFound;
+                    return false;
+                }
                 isSuccess = accessor.startTask(param.sortID, param.StartTime);
             }
 

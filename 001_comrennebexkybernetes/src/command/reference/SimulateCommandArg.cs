@@ -10,8 +10,8 @@ namespace com.rennebex.kybernetes.command.reference
         public DateComponent targetDate { get; private set; }
 
         /// <summary>
-        /// A bare command leaves targetDate null, which EstimateCommand reads as today; any second
-        /// token is handed to DateComponent unchecked.
+        /// A bare command leaves targetDate null, which EstimateCommand reads as today; a second
+        /// token that DateComponent rejects fails the split.
         /// </summary>
         public void split(string arguments)
         {
@@ -23,19 +23,27 @@ namespace com.rennebex.kybernetes.command.reference
             }
             else
             {
-                targetDate = new DateComponent(param[1]);
+                try
+                {
+                    targetDate = new DateComponent(param[1]);
+                }
+                catch (Exception)
+                {
+                    isValid = false;
+                }
             }
 
             
         }
 
+        private bool isValid = true;
+
         /// <summary>
-        /// Always reports success, so any problem with the date text only surfaces inside
-        /// DateComponent.
+        /// Reports success unless the date text was rejected.
         /// </summary>
         public bool getSplitResult()
         {
-            return true;
+            return isValid;
         }
     }
 }

@@ -24,8 +24,8 @@ namespace com.rennebex.kybernetes.command.reference
 
         /// <summary>
         /// The first word is the command itself; every later word must be an integer. Splitting on
-        /// single spaces means a double space produces an empty word, and Convert.ToInt32 throws on
-        /// it instead of marking the result invalid.
+        /// single spaces means a double space produces an empty word, which marks the result
+        /// invalid like any other word that is not a number.
         /// </summary>
         public void split(String arguments)
         {
@@ -42,7 +42,13 @@ namespace com.rennebex.kybernetes.command.reference
             targetData = new List<int>();
             for (int i = 1; i < temp.Length; i++)
             {
-                targetData.Add(Convert.ToInt32(temp[i]));
+                int id;
+                if (!int.TryParse(temp[i], out id))
+                {
+                    this.isValid = false;
+                    return;
+                }
+                targetData.Add(id);
             }
             
         }

@@ -16,10 +16,14 @@ namespace com.rennebex.kybernetes.command.system
             // The template is copied from the task whose number the user typed, passed as its sort
             // ID.
             TaskData task = TaskDataAccessor.getObject.getTask(targetTaskId);
+            if (task == null)
+            {
+                errorType = ErrorType.DataNotFound;
+                return false;
+            }
 
             TemplateDataAccessor.getObject.addTemplate(task);
 
-            // Uses task.Contents directly, so getTask must have returned a task here.
             message = "タスク'" + task.Contents + "'をテンプレートに設定しました。";
 
             return true;
