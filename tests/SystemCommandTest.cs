@@ -142,6 +142,7 @@ namespace Kybernetes.Tests
             clock.Close();
 
             Assert.Equal("コマンドの引数が正しくありません。", ProgramFixture.answerOf("timer x"));
+            Assert.Equal("処理途中でエラーが発生しました。", ProgramFixture.answerOf("timer", "x"));
         }
     }
 }

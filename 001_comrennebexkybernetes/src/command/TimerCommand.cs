@@ -26,10 +26,10 @@ namespace com.rennebex.kybernetes.command
                     // An empty or cancelled input opens the timer with 0 minutes.
                     timerMinute = 0;
                 }
-                else
+                else if (!int.TryParse(minuteString, out timerMinute))
                 {
-                    // Text that is not a number throws here instead of returning an error.
-                    timerMinute = Convert.ToInt32(minuteString);
+                    // Text that is not a number is rejected with the error message.
+                    return false;
                 }
             }
             else

@@ -296,6 +296,7 @@ namespace com.rennebex.kybernetes.view
 			dialog.StartPosition = FormStartPosition.CenterParent;
 			dialog.setCategoryList(arg);
 			dialog.ShowDialog();
+			dialog.Dispose();
 		}
 
 		public void invokeCreditDialog()
@@ -303,6 +304,7 @@ namespace com.rennebex.kybernetes.view
 			Credit dialog = new Credit(); 
 			dialog.StartPosition = FormStartPosition.CenterParent;
 			dialog.ShowDialog();
+			dialog.Dispose();
 		}
 
 		public string invokeExpDialog()
@@ -344,6 +346,7 @@ namespace com.rennebex.kybernetes.view
 			dialog.StartPosition = FormStartPosition.CenterParent;
 			dialog.setTimeareaList(arg);
 			dialog.ShowDialog();
+			dialog.Dispose();
 		}
 
 		public void addText(string args)
@@ -600,6 +603,7 @@ namespace com.rennebex.kybernetes.view
 			// The typed value comes back through InputDialogData, not from the dialog itself.
 			// Cancel yields null, while the file dialogs above yield string.Empty.
 			DialogResult result = dialog.ShowDialog();
+			dialog.Dispose();
 			if (result == DialogResult.OK)
 			{
 				return this.InputDialogData;
@@ -631,6 +635,7 @@ namespace com.rennebex.kybernetes.view
 			dialog.Owner = this;
 
 			DialogResult result = dialog.ShowDialog();
+			dialog.Dispose();
 			if (result == DialogResult.OK)
 			{
 				isOK = true;
@@ -652,6 +657,7 @@ namespace com.rennebex.kybernetes.view
 			dialog.Owner = this;
 
 			DialogResult result = dialog.ShowDialog();
+			dialog.Dispose();
 			if (result == DialogResult.OK)
 			{
 				isOK = true;
@@ -671,6 +677,7 @@ namespace com.rennebex.kybernetes.view
 			dialog.Owner = this;
 
 			DialogResult result = dialog.ShowDialog();
+			dialog.Dispose();
 			if (result == DialogResult.OK)
 			{
 				return this.InputDialogData;
@@ -980,6 +987,7 @@ namespace com.rennebex.kybernetes.view
 			dialog.Owner = this;
 
 			DialogResult result = dialog.ShowDialog();
+			dialog.Dispose();
 			if (result == DialogResult.OK)
 			{
 				return this.taskFromTemplate;

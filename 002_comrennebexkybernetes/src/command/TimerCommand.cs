@@ -26,11 +26,10 @@ namespace com.rennebex.kybernetes.command
                     // An empty reply, including a cancelled input box, starts a zero-minute timer.
                     timelimit = 0;
                 }
-                else
+                else if (!Int32.TryParse(resultMin, out timelimit))
                 {
-                    // Convert.ToInt32 throws FormatException on non-numeric input; nothing here
-                    // catches it.
-                    timelimit = Convert.ToInt32(resultMin);
+                    // Text that is not a number is rejected.
+                    return false;
                 }
             }
             else

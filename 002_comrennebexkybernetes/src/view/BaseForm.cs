@@ -370,6 +370,7 @@ namespace com.rennebex.kybernetes.view
 			// カテゴリリスト送信
 			dialog.setCategoryList(arg);
 			dialog.ShowDialog();
+			dialog.Dispose();
 		}
 
 		/// <summary>
@@ -384,6 +385,7 @@ namespace com.rennebex.kybernetes.view
 			// リスト送信
 			dialog.setTimeareaList(arg);
 			dialog.ShowDialog();
+			dialog.Dispose();
 		}
 
 		/// <summary>
@@ -395,6 +397,7 @@ namespace com.rennebex.kybernetes.view
 			Credit dialog = new Credit();
 			dialog.StartPosition = FormStartPosition.CenterParent;
 			dialog.ShowDialog();
+			dialog.Dispose();
 		}
 
 		/// <summary>
@@ -816,6 +819,7 @@ namespace com.rennebex.kybernetes.view
 			inBox.Owner = (Form)this;
 
 			DialogResult ret = inBox.ShowDialog();
+			inBox.Dispose();
 			if (ret == DialogResult.OK)
 			{
 				// OK returns InputDialogData, which the dialog has to set on this form before
@@ -870,6 +874,7 @@ namespace com.rennebex.kybernetes.view
 			ibox.Owner = (Form)this;
 
 			DialogResult ret = ibox.ShowDialog();
+			ibox.Dispose();
 			if (ret == DialogResult.OK)
 			{
 				return InputDialogData;
@@ -895,6 +900,7 @@ namespace com.rennebex.kybernetes.view
 			ibox.Owner = (Form)this;
 
 			DialogResult ret = ibox.ShowDialog();
+			ibox.Dispose();
 			if (ret == DialogResult.OK)
 			{
 				return InputDialogData;

@@ -53,9 +53,9 @@ namespace com.rennebex.kybernetes.command.batch
                 {
                     while ((reading = sr.ReadLine()) != null)
                     {
-                        // Replacement runs from %1 upward, so with ten or more arguments "%10" has
-                        // its "%1" replaced first.
-                        for (int i = 0; i < args.Length; i++)
+                        // Replacement runs from the highest number down, so "%10" is replaced
+                        // before "%1" can match its start.
+                        for (int i = args.Length - 1; i >= 0; i--)
                         {
                             reading = reading.Replace( "%" + (i + 1) ,args[i]);
                         }

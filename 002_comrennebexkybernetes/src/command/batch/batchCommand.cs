@@ -52,11 +52,10 @@ namespace com.rennebex.kybernetes.command.batch
                 {
                     while ((line = sr.ReadLine()) != null)
                     {
-                        for (int i = 0; i < arguments.Length; i++)
+                        for (int i = arguments.Length - 1; i >= 0; i--)
                         {
                             // Placeholders are numbered from one, so arguments[0] replaces %1.
-                            // Replacing %1 also matches the start of %10, so scripts with ten or
-                            // more arguments see %10 as argument one followed by "0".
+                            // The highest number goes first, so %10 is replaced before %1.
                             line = line.Replace("%" + (i + 1), arguments[i]);
                         }
 
