@@ -34,11 +34,10 @@ namespace com.rennebex.kybernetes.command
                 {
                     continue;
                 }
-                // A word without ':' yields a one-element array, so the option cases index
-                // subArg[1] only after the key matched; a bare "@" or "D" with no value would
-                // throw here.
+                // A word without ':' yields a one-element array; it is a free word even when it
+                // is a bare "@" or "D", so the option cases always have subArg[1].
                 String[] subArg = subcommand.Split(':');
-                switch (subArg[0].ToUpper())
+                switch (subArg.Length > 1 ? subArg[0].ToUpper() : String.Empty)
                 {
                     case "@":
                         // Only a single-letter time area is accepted; anything longer is ignored
@@ -49,12 +48,19 @@ namespace com.rennebex.kybernetes.command
                         }
                         break;
                     case "D":
-                        // Only 4-digit MMdd or 8-digit yyyyMMdd dates are passed on; other lengths
-                        // leave DoDate null so the dialog asks.
+                        // Only 4-digit MMdd or 8-digit yyyyMMdd dates are passed on; other lengths,
+                        // and dates DateComponent rejects, leave DoDate null so the dialog asks.
                         if (subArg[1].Length == 4 ||
                             subArg[1].Length == 8)
                         {
-                            _data.DoDate = new DateComponent(subArg[1]);
+                            try
+                            {
+                                _data.DoDate = new DateComponent(subArg[1]);
+                            }
+                            catch (Exception)
+                            {
+                                //日付にできない値は無視する
+                            }
                         }
                         break;
                     case "C":
@@ -259,9 +265,14 @@ namespace com.rennebex.kybernetes.command
                 }
                 else
                 {
-                    // Convert.ToInt32 throws on non-numeric input such as "abc", unlike the
-                    // TryParse used for the "h" form.
-                    preparedData.ForecastMin = Convert.ToInt32(inputForcast);
+                    // Non-numeric input such as "abc" stops the add with a message.
+                    int inputMinNum;
+                    if (!int.TryParse(inputForcast, out inputMinNum))
+                    {
+                        message = "見積時間に不備がありました。お手数ですが最初からやり直してください。";
+                        return false;
+                    }
+                    preparedData.ForecastMin = inputMinNum;
                 }
             }
 

@@ -21,8 +21,8 @@ namespace com.rennebex.kybernetes.command
         {
             String[] agrlist = arguments.Split(' ');
 
-            // Throws if the task number is missing, since the second word is read unchecked.
-            String targetTaskIDString = agrlist[1];
+            // A missing task number leaves no data, which fails the split.
+            String targetTaskIDString = agrlist.Length > 1 ? agrlist[1] : String.Empty;
             
             List<String> subCommands = new List<string>();
             for (int argc = 2; argc < agrlist.Length; argc++)
@@ -37,6 +37,11 @@ namespace com.rennebex.kybernetes.command
                 // The task is loaded here during parsing, so option values overwrite the stored
                 // copy directly.
                 this._data = accsessor.getTask(TargetTaskID);
+                // No task with that number also fails the split.
+                if (_data == null)
+                {
+                    return;
+                }
             } else
             {
                 // A non-numeric task number leaves no data, which getSplitResult reports as a
@@ -47,10 +52,12 @@ namespace com.rennebex.kybernetes.command
             // The dialog sequence runs unless at least one option below is applied.
             changeDialog = true;
 
+            Boolean contentsSet = false;
             foreach (String subcommand in subCommands)
             {
                 String[] subArg = subcommand.Split(':');
-                switch (subArg[0].ToUpper())
+                // A word without ':' is a free word, even a bare option letter.
+                switch (subArg.Length > 1 ? subArg[0].ToUpper() : String.Empty)
                 {
                     case "@":
                         if (subArg[1].Length == 1)
@@ -98,11 +105,13 @@ namespace com.rennebex.kybernetes.command
                         }
                         break;
                     default:
-                        // A word that is no option replaces the contents only when the task
-                        // already has some; colons after it are dropped.
-                        if (!String.IsNullOrEmpty(_data.Contents))
+                        // The first word that is no option replaces the contents; later words and
+                        // the empty words of doubled spaces are skipped, and colons after it are
+                        // dropped.
+                        if (!contentsSet && !String.IsNullOrEmpty(subArg[0]))
                         {
                             _data.Contents = subArg[0];
+                            contentsSet = true;
                             this.changeDialog = false;
                         }
                         break;
@@ -231,17 +240,26 @@ namespace com.rennebex.kybernetes.command
                 }
                 else
                 {
-                    // Throws on non-numeric input; an unparsable "h" value leaves the old estimate
-                    // unchanged.
-                    preparedData.ForecastMin = Convert.ToInt32(inputForcast);
+                    // Non-numeric input stops the update; an unparsable "h" value leaves the old
+                    // estimate unchanged.
+                    int inputMinNum;
+                    if (!int.TryParse(inputForcast, out inputMinNum))
+                    {
+                        message = "見積時間に不備がありました。お手数ですが最初からやり直してください。";
+                        return false;
+                    }
+                    preparedData.ForecastMin = inputMinNum;
                 }
             }
 
             TaskDataAccessor accsessor = TaskDataAccessor.getObject;
-            // Set before the update runs, so a failed update reports this text as its error, not
-            // the default one.
+            // Set only after the update succeeds, so a failed update reports the default error.
+            if (!accsessor.updateTask(preparedData))
+            {
+                return false;
+            }
             message = "タスクNo." + preparedData.SortID + "を更新しました。";
-            return accsessor.updateTask(preparedData);
+            return true;
         }
 
         override protected String turnMessage()
@@ -251,9 +269,8 @@ namespace com.rennebex.kybernetes.command
 
         override protected String turnErrorMessage()
         {
-            // A null message, as after a parse failure, is not equal to empty, so it is returned
-            // as is instead of the default text.
-            if (message == string.Empty)
+            // With no message set, the default text is shown.
+            if (String.IsNullOrEmpty(message))
             {
                 return base.DefaultErrorMessage;
             }

@@ -45,7 +45,8 @@ namespace com.rennebex.kybernetes.command.CRUD
                 int temp;
                 if (String.Equals(subArg[0].ToLower(), "f"))
                 {
-                    if (int.TryParse(subArg[1], out temp))
+                    // A bare "f" with no value after ':' rejects the command too.
+                    if (subArg.Length > 1 && int.TryParse(subArg[1], out temp))
                     {
                         this.targetIDFrom = temp;
                         this.isValid = true;
@@ -60,7 +61,7 @@ namespace com.rennebex.kybernetes.command.CRUD
                 }
                 else if (String.Equals(subArg[0].ToLower(), "t"))
                 {
-                    if (int.TryParse(subArg[1], out temp))
+                    if (subArg.Length > 1 && int.TryParse(subArg[1], out temp))
                     {
                         this.targetIDTo = temp;
                         this.isValid = true;
