@@ -152,6 +152,7 @@ namespace Kybernetes.Tests
             Assert.Equal("タスク7770を04/12に延期しました。", F.answerOf("delay 7770 3"));
             Assert.Equal("タスク7770を05/01に延期しました。", F.answerOf("delay 7770 20240501"));
             Assert.Equal("タスク7770を05/03に延期しました。", F.answerOf("delay 7770", "2"));
+            Assert.Equal("処理途中でエラーが発生しました。", F.answerOf("delay 7770", "x"));
             Assert.Equal("2024/05/03", F.task(7770).DoDate.getDateString("yyyy/MM/dd"));
 
             foreach (string command in new[] { "chnum 99999 1", "charea 99999 a", "delay 99999 1", "repeat 99999 1", "duplicate 99999" })

@@ -54,13 +54,13 @@ namespace com.rennebex.kybernetes.command {
 
                 // 次の繰り返しのタスクの登録
                 if (TaskDataAccessor.getObject.isRepeatTask(param.sortID)) {
-                    // The answer goes to int.Parse, so a blank or non-numeric entry throws after
-                    // the task has already been ended.
+                    // "0", a blank or non-numeric entry, or a cancel ends the task with no next one.
                     string repeatIntervalStr = form.showInputBox("次回は何日後ですか？0の場合は繰り返しません。", "1");
-                    if (repeatIntervalStr != "0") {
+                    int repeatInterval;
+                    if (repeatIntervalStr != "0" && int.TryParse(repeatIntervalStr, out repeatInterval)) {
                         // The ended task object is reused as the next instance with a shifted date
                         // and fresh IDs.
-                        target.DoDate.addDate(int.Parse(repeatIntervalStr));
+                        target.DoDate.addDate(repeatInterval);
                         target.TaskID = TaskDataAccessor.getObject.getMaxTaskID();
                         target.SortID = TaskDataAccessor.getObject.getMaxSortID();
                         TaskDataAccessor.getObject.insertTask(target);

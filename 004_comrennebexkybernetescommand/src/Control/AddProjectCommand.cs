@@ -29,11 +29,13 @@ namespace com.rennebex.kybernetes.command.Control {
             }
 
 
+            // The message is set only after the update succeeds, so a failed update shows the
+            // default error.
+            if (!TaskDataAccessor.getObject.updateProjectofTask(param.sortID, selectedProject)) {
+                return false;
+            }
             message = "プロジェクトを設定しました。";
-
-            // The message is set before the update, and turnErrorMessage returns it, so a failed
-            // update shows the success text.
-            return TaskDataAccessor.getObject.updateProjectofTask(param.sortID, selectedProject);
+            return true;
 
         }
 

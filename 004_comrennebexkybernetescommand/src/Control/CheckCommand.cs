@@ -25,8 +25,7 @@ namespace com.rennebex.kybernetes.command.Control {
                     TimeComponent startTime = accObject.getNextStartTime(ActiveTask.DoDate);
                     if (startTime != null && startTime.IsValid) {
                         if (accObject.startTask(ActiveTask.SortID, startTime)) {
-                            // If ending fails after starting succeeded, this branch still reports
-                            // success and the task stays started.
+                            // If ending fails after starting succeeded, the check fails.
                             if (accObject.endTask(ActiveTask.SortID, startTime)) {
                                 // コメント追記
                                 string comment = form.showInputBox("本タスクへのコメントをどうぞ。", ImeMode.Hiragana);
@@ -41,7 +40,7 @@ namespace com.rennebex.kybernetes.command.Control {
 
                                 return repeatCheck(ActiveTask);
                             } else {
-                                return true;
+                                return false;
                             }
                         } else {
                             return false;
@@ -99,11 +98,11 @@ namespace com.rennebex.kybernetes.command.Control {
         /// </summary>
         private bool repeatCheck(TaskData _newData) {
             if (TaskDataAccessor.getObject.isRepeatTask(param.sortID)) {
-                // The answer goes to int.Parse, so a blank or non-numeric entry throws; only the
-                // exact string "0" skips repetition.
+                // "0", a blank or non-numeric entry, or a cancel skips repetition.
                 string repeatIntervalStr = form.showInputBox("次回は何日後ですか？0の場合は繰り返しません。", "1");
-                if (repeatIntervalStr != "0") {
-                    _newData.DoDate.addDate(int.Parse(repeatIntervalStr));
+                int repeatInterval;
+                if (repeatIntervalStr != "0" && int.TryParse(repeatIntervalStr, out repeatInterval)) {
+                    _newData.DoDate.addDate(repeatInterval);
                     // New IDs are taken from the accessor before insertion, so they must be
                     // fetched after any earlier insert in this command.
                     _newData.TaskID = TaskDataAccessor.getObject.getMaxTaskID();

@@ -19,6 +19,12 @@ namespace com.rennebex.kybernetes.command.Control
         {
             string[] tmp = arguments.Split(' ');
 
+            if (tmp.Length < 2) //引数なし
+            {
+                splitResult = false;
+                return;
+            }
+
             if (tmp[1].Contains(":")) //日付指定
             {
                 // Only the text after the first colon is parsed as the date.

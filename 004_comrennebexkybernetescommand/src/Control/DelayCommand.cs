@@ -51,7 +51,13 @@ namespace com.rennebex.kybernetes.command.Control
                         strDate = "0";
                     }
 
-                    retDate.addDate(Convert.ToInt32(strDate));
+                    // Text that is not a number is rejected with the error message.
+                    int days;
+                    if (!int.TryParse(strDate, out days))
+                    {
+                        return false;
+                    }
+                    retDate.addDate(days);
                 }
             }
             else

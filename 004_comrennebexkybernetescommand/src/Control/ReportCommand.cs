@@ -77,13 +77,14 @@ namespace com.rennebex.kybernetes.command.Control
                 if (TaskDataAccessor.getObject.isRepeatTask(param.sortID))
                 {
                     string day = form.showInputBox("次回は何日後ですか？0の場合は繰り返しません。", "1");
-                    // Empty input or "0" means no repeat. int.Parse throws on non-numeric input.
-                    if (!string.IsNullOrEmpty(day) && day != "0")
+                    // Empty input, "0" or text that is no number means no repeat.
+                    int dayCount;
+                    if (!string.IsNullOrEmpty(day) && day != "0" && int.TryParse(day, out dayCount))
                     {
                         // The finished task object is reused for the next occurrence: its date is
                         // shifted, it gets new IDs, and it is inserted with the repeat flag set on
                         // its new sort ID.
-                        taskData.DoDate.addDate(int.Parse(day));
+                        taskData.DoDate.addDate(dayCount);
                         taskData.TaskID = TaskDataAccessor.getObject.getMaxTaskID();
                         taskData.SortID = TaskDataAccessor.getObject.getMaxSortID();
 

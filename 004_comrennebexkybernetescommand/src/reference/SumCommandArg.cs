@@ -23,11 +23,17 @@ namespace com.rennebex.kybernetes.command.reference
 
             targetData = new List<int>();
 
-            // Every token after the command becomes a sort ID. Convert.ToInt32 throws
-            // FormatException on a non-numeric token.
+            // Every token after the command becomes a sort ID; a non-numeric token, such as the
+            // empty one of a doubled space, makes the arguments invalid.
             for (int i = 1; i < tmp.Length; i++)
             {
-                targetData.Add(Convert.ToInt32(tmp[i]));
+                int id;
+                if (!int.TryParse(tmp[i], out id))
+                {
+                    isValid = false;
+                    return;
+                }
+                targetData.Add(id);
             }
         }
 
