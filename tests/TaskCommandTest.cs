@@ -259,6 +259,7 @@ namespace Kybernetes.Tests
             F.Dispatcher.dispatch("list going");
             Assert.Contains(F.panelRows(), r => r.StartsWith(started + "|"));
             Assert.DoesNotContain(F.panelRows(), r => r.StartsWith(waiting + "|"));
+            Assert.Equal("コマンドの引数が正しくありません。", F.answerOf("list gong"));
             F.Dispatcher.dispatch("date today");
         }
 

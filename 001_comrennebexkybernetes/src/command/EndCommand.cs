@@ -110,8 +110,7 @@ namespace com.rennebex.kybernetes.command
             {
                 string repeatDays = form.showInputBox("次回は何日後ですか？0の場合は繰り返しません。", "1");
                 int daysToAdd;
-                // Input that is not a number, or 0, ends the task without a follow-up copy and
-                // leaves message unchanged.
+                // Input that is not a number, or 0, ends the task without a follow-up copy.
                 if (int.TryParse(repeatDays, out daysToAdd) && daysToAdd != 0)
                 {
                     // This changes the in-memory object that was ended, which is then reused as
@@ -134,6 +133,7 @@ namespace com.rennebex.kybernetes.command
                 }
                 else
                 {
+                    this.message = "タスク " + prevSortID + " を終了します。";
                     return true;
                 }
             }

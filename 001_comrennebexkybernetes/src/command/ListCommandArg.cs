@@ -62,17 +62,26 @@ namespace com.rennebex.kybernetes.command
                     this.SearchAll = false;
                     this.SearchRemain = false;
                     this.SearchGoing = false;
-                    // Any other word is treated as a date, so a mistyped keyword becomes a date
-                    // search.
-                    this.searchDateInner = new DateComponent(split[1]);
+                    // Any other word is treated as a date, so a mistyped keyword that is no date
+                    // fails the split.
+                    try
+                    {
+                        this.searchDateInner = new DateComponent(split[1]);
+                    }
+                    catch (Exception)
+                    {
+                        this.isValid = false;
+                    }
                 }
             }
         }
 
+        private bool isValid = true;
+
         public bool getSplitResult()
         {
-            // Always valid; a bad date is left to DateComponent to handle.
-            return true;
+            // Valid unless the word given as a date is no date.
+            return this.isValid;
         }
     }
 }

@@ -99,7 +99,8 @@ namespace com.rennebex.kybernetes.data
         /// <returns>int ハッシュ値</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Equal times, which Equals compares by total minutes, give equal hash codes.
+            return this.TotalMinute.GetHashCode();
         }
 
         /// <summary>

@@ -6,6 +6,15 @@ namespace com.rennebex.kybernetes.view {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            // The dial's bitmap and pens are made on Load.
+            if (disposing && (canvas != null)) {
+                canvas.Dispose();
+                oval.Dispose();
+                secondLine.Dispose();
+                minuteLine.Dispose();
+                hourLine.Dispose();
+                scale.Dispose();
+            }
             base.Dispose(disposing);
         }
 

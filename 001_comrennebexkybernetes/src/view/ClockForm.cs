@@ -109,6 +109,7 @@ namespace com.rennebex.kybernetes.view {
             System.Drawing.SolidBrush back = new System.Drawing.SolidBrush(DefaultBackColor);
             grA.DrawEllipse(oval, 0, 0, 178, 178);
             grA.FillEllipse(back, 10, 10, 158, 158);
+            back.Dispose();
             FloatedPosition clockCenter = new FloatedPosition(CENTER, CENTER);
             FloatedPosition secPos = this.getPosInOval(CENTER, CENTER, 6 * sec, CENTER - 10);
             FloatedPosition minPos = this.getPosInOval(CENTER, CENTER, 6 * min, CENTER - 30);

@@ -211,8 +211,9 @@ namespace com.rennebex.kybernetes.view
         public CustomLabel(string text, Color FRColor, FontStyle style, float size, int location, int colsize, int rowSize, ContentAlignment align,string tooltipStr)
             : this(text, FRColor, style, size, location, colsize, rowSize, align)
         {
-            // Each label with a tooltip creates its own ToolTip instance.
+            // Each label with a tooltip creates its own ToolTip instance, disposed with the label.
             ToolTip toolTip1 = new ToolTip();
+            this.Disposed += (sender, e) => toolTip1.Dispose();
             toolTip1.InitialDelay = 500;
             toolTip1.ReshowDelay = 100;
             toolTip1.AutoPopDelay = 4000;

@@ -33,9 +33,13 @@ namespace com.rennebex.kybernetes.command.Control
             }
 
             //更新処理
+            if (!TaskDataAccessor.getObject.updateProjectofTask(
+                            param.sortID, prjName))
+            {
+                return false;
+            }
             message = "プロジェクトを設定しました。";
-            return TaskDataAccessor.getObject.updateProjectofTask(
-                            param.sortID, prjName);
+            return true;
         }
 
         protected override string turnMessage()

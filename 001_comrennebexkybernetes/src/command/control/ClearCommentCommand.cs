@@ -33,10 +33,10 @@ namespace com.rennebex.kybernetes.command.Control
 
 
                 TaskData task = TaskDataAccessor.getObject.getTask(arg.SortID);
-                // An unknown task number is reported as SQLDeny, and nothing is deleted.
+                // An unknown task number is reported as DataNotFound, and nothing is deleted.
                 if (null == task)
                 {
-                    errorType = ErrorType.SQLDeny;
+                    errorType = ErrorType.DataNotFound;
                     return false;
                 }
 

@@ -53,8 +53,13 @@ namespace com.rennebex.kybernetes.command.Control
                     {
                         num = "0";
                     }
-                    // A reply that is not a number throws here.
-                    retDate.addDate(Convert.ToInt32(num));
+                    // A reply that is not a number is rejected with the error message.
+                    int days;
+                    if (!int.TryParse(num, out days))
+                    {
+                        return false;
+                    }
+                    retDate.addDate(days);
                 }
             }
             else

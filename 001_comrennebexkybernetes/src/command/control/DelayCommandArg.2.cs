@@ -26,7 +26,13 @@ namespace com.rennebex.kybernetes.command.Control
                 else if (splitData[2].Length < 4)
                 {
                     //4文字未満の場合は日数指定
-                    this.DateToSkip = Convert.ToInt32(splitData[2]);
+                    int days;
+                    if (!int.TryParse(splitData[2], out days))
+                    {
+                        this.isValid = false;
+                        return;
+                    }
+                    this.DateToSkip = days;
                 }
                 else
                 {

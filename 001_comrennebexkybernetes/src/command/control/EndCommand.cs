@@ -96,6 +96,7 @@ namespace com.rennebex.kybernetes.command.control {
                 return true;
             }
             else {
+                this.message = "タスク " + prevSortID + " を終了します。";
                 return true;
             }
         }

@@ -4,6 +4,7 @@ using com.rennebex.kybernetes.data.accessor;
 using com.rennebex.kybernetes.view;
 using com.rennebex.kybernetes.data.DAO;
 using System.Windows.Forms;
+using com.rennebex.kybernetes.command.control;
 
 namespace com.rennebex.kybernetes.command.Control
 {
@@ -24,7 +25,7 @@ namespace com.rennebex.kybernetes.command.Control
             TaskData targetTask = taskAccessor.getTask(param.sortID);
             if (targetTask == null)
             {
-                this.errorType = ErrorType.SELECTION_FAIL;
+                this.errorType = ErrorType.DataNotFound;
                 return false;
             }
 

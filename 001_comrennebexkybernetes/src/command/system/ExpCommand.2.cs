@@ -18,13 +18,15 @@ namespace com.rennebex.kybernetes.command.SYSTEM
             string outputPath = form.invokeExpDialog();
 
             //write
-            StreamWriter sw = new StreamWriter(outputPath, false, Encoding.GetEncoding("shift_jis"));
-            sw.WriteLine(TaskData.CSVHeader);
-            foreach (TaskData oneLine in dataList)
+            using (StreamWriter sw = new StreamWriter(outputPath, false, Encoding.GetEncoding("shift_jis")))
             {
-                sw.WriteLine(oneLine.CSVData);
+                sw.WriteLine(TaskData.CSVHeader);
+                foreach (TaskData oneLine in dataList)
+                {
+                    sw.WriteLine(oneLine.CSVData);
+                }
+                sw.Close();
             }
-            sw.Close();
 
             return true;
         }

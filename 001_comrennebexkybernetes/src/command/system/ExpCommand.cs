@@ -23,14 +23,17 @@ namespace com.rennebex.kybernetes.command.system
             List<TaskData> taskList = TaskDataAccessor.getObject.getAllTaskList();
             String fileName = form.invokeExpDialog();
 
-            StreamWriter writer = new StreamWriter(fileName, false, Encoding.GetEncoding("shift_jis"));
-            writer.WriteLine(TaskData.CSVHeader);
-            foreach (TaskData cell in taskList)
+            // The writer is closed even when a write fails.
+            using (StreamWriter writer = new StreamWriter(fileName, false, Encoding.GetEncoding("shift_jis")))
             {
-                writer.WriteLine(cell.CSVData);
+                writer.WriteLine(TaskData.CSVHeader);
+                foreach (TaskData cell in taskList)
+                {
+                    writer.WriteLine(cell.CSVData);
+                }
+                // Close flushes the buffered lines to the file.
+                writer.Close();
             }
-            // Close flushes the buffered lines to the file.
-            writer.Close();
 
             return true;
         }

@@ -1,5 +1,6 @@
 using com.rennebex.kybernetes.control;
 using com.rennebex.kybernetes.data.accessor;
+using com.rennebex.kybernetes.command.SYSTEM;
 
 namespace com.rennebex.kybernetes.command.system
 {

@@ -37,21 +37,21 @@ namespace com.rennebex.kybernetes.command.SYSTEM
 
             if (string.Equals(tmp[1].ToLower(), "debug"))
             {
-                LogModeToChange = LogMode.DEBUG;
+                LogModeToChange = LogMode.Debug;
                 isValid = true;
                 return;
             }
 
             if (string.Equals(tmp[1].ToLower(), "trace"))
             {
-                LogModeToChange = LogMode.TRACE;
+                LogModeToChange = LogMode.Trace;
                 isValid = true;
                 return;
             }
 
             if (string.Equals(tmp[1].ToLower(), "error"))
             {
-                LogModeToChange = LogMode.ERROR;
+                LogModeToChange = LogMode.Error;
                 isValid = true;
                 return;
             }

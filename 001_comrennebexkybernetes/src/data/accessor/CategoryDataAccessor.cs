@@ -35,8 +35,7 @@ namespace com.rennebex.kybernetes.data.accessor
             list.Add(categName);
 
             // Only the first matching row is read, so a duplicate name returns whichever row
-            // SQLite yields first. Returns null when there is no match. The category name field is
-            // left unset.
+            // SQLite yields first. Returns null when there is no match.
             TaskDBConnection.Connection.selectData(SqlDictionary.getCategoryFromCategName,list,(SQLiteDataReader reader) =>
             {
                 if (reader.HasRows)
@@ -48,6 +47,7 @@ namespace com.rennebex.kybernetes.data.accessor
                     // The column values are converted through strings, so a NULL column gives an
                     // empty string and Convert.ToInt32 throws.
                     result.CategId=Convert.ToInt32(reader["CategID"].ToString());
+                    result.Category = reader["Category"].ToString();
                     result.BGColor = Convert.ToInt32(reader["BGCOLOR"].ToString());
                     result.FRColor = Convert.ToInt32(reader["FRCOLOR"].ToString());
                 }
