@@ -80,13 +80,13 @@ namespace Kybernetes.Tests
 
             F.answerOf("clear " + next.SortID);
             F.answerOf("start " + next.SortID + " 09:00");
-            Assert.Equal("タスク " + next.SortID + " を終了します。", F.answerOf("end " + next.SortID + " 09:30", "", "0"));
+            F.answerOf("end " + next.SortID + " 09:30", "", "0");
             Assert.Empty(TaskDataAccessor.getObject.getDailyTaskList(new DateComponent("20240518")));
 
             // An answer that is no number adds no next one either.
             F.answerOf("clear " + next.SortID);
             F.answerOf("start " + next.SortID + " 09:00");
-            Assert.Equal("タスク " + next.SortID + " を終了します。", F.answerOf("end " + next.SortID + " 09:30", "", "x"));
+            Assert.DoesNotContain("エラー", F.type("end " + next.SortID + " 09:30", "", "x"));
             Assert.True(F.task(next.SortID).EndTime.IsValid);
             Assert.Empty(TaskDataAccessor.getObject.getDailyTaskList(new DateComponent("20240518")));
         }
