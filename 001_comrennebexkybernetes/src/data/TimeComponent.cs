@@ -47,7 +47,7 @@ namespace com.rennebex.kybernetes.data
         /// <param name="_minute">時間（分）</param>
         public TimeComponent(int _hour, int _minute) {
             minuteToTime(_hour *60 + _minute);
-            // IsValid starts false and becomes true here only when neither part is -1.
+            // IsValid also becomes true here when neither part is -1, so a total of 0 is valid.
             if(this.hour != -1 && this.minute != -1) this.IsValid = true;
         }
         
@@ -173,7 +173,7 @@ namespace com.rennebex.kybernetes.data
         /// <param name="_minute">減算対象の分</param>
         /// <returns></returns>
         public TimeComponent subtract(int _minute) {
-            // Changes this instance; a result of zero or less clears IsValid, and nothing here
+            // Changes this instance; a result of zero or less clears IsValid, and a positive one
             // sets it again.
             minuteToTime( this.TotalMinute - _minute);
             return this;
@@ -206,13 +206,14 @@ namespace com.rennebex.kybernetes.data
         /// <param name="minute">変換対象の分</param>
         private void minuteToTime(int minute) {
             decimal mi = minute;
-            // IsValid is only ever cleared here. Hour and minute are still recomputed below from
-            // the total.
+            // IsValid is cleared here for a total of zero or less, and set again for a positive
+            // one. Hour and minute are still recomputed below from the total.
             if(mi <= 0) { 
                 this.IsValid = false;
                 this.hour = -1;
                 this.minute = -1;
             }
+            else this.IsValid = true;
             // Decimal division truncates toward zero: 125 gives hour 2 and minute 5.
             this.hour = decimal.ToInt32(mi / 60);
             this.minute = decimal.ToInt32(mi % 60);

@@ -16,8 +16,8 @@ namespace com.rennebex.kybernetes.command.control
 
         /// <summary>
         /// With exactly three tokens, a token containing "/" is a date with the slashes removed. A
-        /// token shorter than 4 characters is a day count, and Convert.ToInt32 throws if it is not
-        /// numeric. Anything else is passed as a date unchanged. The field not set keeps its
+        /// token shorter than 4 characters is a day count, and one that is not numeric makes the
+        /// argument invalid. Anything else is passed as a date unchanged. The field not set keeps its
         /// default.
         /// </summary>
         protected override void split()
@@ -30,7 +30,13 @@ namespace com.rennebex.kybernetes.command.control
                 }
                 else if (this.splitData[2].Length<4)
                 {
-                    this.DateToSkip = Convert.ToInt32(this.splitData[2]);
+                    int days;
+                    if (!int.TryParse(this.splitData[2], out days))
+                    {
+                        this.isValid = false;
+                        return;
+                    }
+                    this.DateToSkip = days;
                 }
                 else
                 {

@@ -80,10 +80,14 @@ namespace com.rennebex.kybernetes.command.control
 
                 taskAccessor.setRepeatTask(taskForEnd.SortID, taskForEnd.IsRepeat);
 
-                // Reports the ended task's sort ID, not the copy's. If endTask fails, the message
-                // is left unchanged and true is still returned.
+                // Reports the ended task's sort ID, not the copy's. If endTask fails, the pause
+                // fails.
                 message = message + "タスク " + taskEnded.SortID + " を中断します。" + System.Environment.NewLine;
 
+            }
+            else
+            {
+                return false;
             }
 
 
