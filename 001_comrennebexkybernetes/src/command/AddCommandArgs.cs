@@ -39,7 +39,8 @@ namespace com.rennebex.kybernetes.command
                 if (String.Equals(commandline, str.ToLower()))
                     continue;
                 string[] splitArg = str.Split(':');
-                // A word with no colon, such as a lone "d", is a plain word and goes to the contents.
+                // A word with no colon, such as a lone "d", is a plain word and goes to the
+                // contents.
                 switch (splitArg.Length > 1 ? splitArg[0].ToUpper() : string.Empty)
                 {
                     case "@":

@@ -57,7 +57,8 @@ namespace com.rennebex.kybernetes.command.change
                 }
                 else
                 {
-                    // A word with no colon, such as a lone "D", is a plain word and goes to the contents.
+                    // A word with no colon, such as a lone "D", is a plain word and goes to the
+                    // contents.
                     string[] inputParam = temp.Split(new char[] { ':' });
 
                     switch (inputParam.Length > 1 ? inputParam[0].ToUpper() : string.Empty)
