@@ -45,11 +45,11 @@ namespace WindowsFormsApplication1
         /// Each of these assembly attributes must be declared, or the matching lookup returns null.
         /// </summary>
         private static void setAppInfoContainer() {
-            System.Reflection.AssemblyTitleAttribute title = (AssemblyTitleAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyTitleAttribute));
+            AssemblyTitleAttribute title = (AssemblyTitleAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyTitleAttribute));
             AppInfoContainer.Title = title.Title;
-            System.Reflection.AssemblyDescriptionAttribute disc = (AssemblyDescriptionAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyDescriptionAttribute));
-            AppInfoContainer.Description = disc.Description;
-            System.Reflection.AssemblyCopyrightAttribute copyright = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyCopyrightAttribute));
+            AssemblyDescriptionAttribute description = (AssemblyDescriptionAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyDescriptionAttribute));
+            AppInfoContainer.Description = description.Description;
+            AssemblyCopyrightAttribute copyright = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyCopyrightAttribute));
             AppInfoContainer.CopyRight = copyright.Copyright;
             Version ver = Assembly.GetExecutingAssembly().GetName().Version;
             AppInfoContainer.VersionNo = ver.ToString();

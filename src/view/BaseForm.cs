@@ -396,8 +396,8 @@ namespace com.rennebex.kybernetes.view
 
 		public void addPanel(TaskData data)
 		{
-			PanelController panel = new PanelController(this);
-			Panel taskPanel = panel.createRow(this.lastRow, data);
+			PanelController panelController = new PanelController(this);
+			Panel taskPanel = panelController.createRow(this.lastRow, data);
 			this.pnlTask.Controls.Add(taskPanel);
 			// Each row is placed one pixel above the previous row's bottom edge, so rows overlap
 			// by one pixel. For example, from 17 a 20-pixel row moves the next row to 36.
@@ -444,8 +444,7 @@ namespace com.rennebex.kybernetes.view
 
 			this.pnlTask.Controls.Clear();
 
-			CaptionPanelController headerPanel = new CaptionPanelController();
-			this.pnlTask.Controls.Add(headerPanel.createRow(this.pnlTask.Width, this.frColor));
+			this.pnlTask.Controls.Add(new CaptionPanelController().createRow(this.pnlTask.Width, this.frColor));
 
 			this.lastRow = 17;
 		}
@@ -507,7 +506,7 @@ namespace com.rennebex.kybernetes.view
 				case Keys.PageDown:
 					// AutoScrollPosition reads back negative but is set with positive values,
 					// hence Abs.
-					scrollY = System.Math.Abs(this.pnlTask.AutoScrollPosition.Y);
+					scrollY = Math.Abs(this.pnlTask.AutoScrollPosition.Y);
 					
 					if (e.Control)
 					{
@@ -520,7 +519,7 @@ namespace com.rennebex.kybernetes.view
 					break;
 
 				case Keys.PageUp:
-					scrollY = System.Math.Abs(this.pnlTask.AutoScrollPosition.Y);
+					scrollY = Math.Abs(this.pnlTask.AutoScrollPosition.Y);
 					
 					if (e.Control)
 					{
@@ -803,7 +802,7 @@ namespace com.rennebex.kybernetes.view
 
 			// FlashWindowEx requires cbSize to be the struct's own size. FLASHW_ALL flashes both
 			// caption and taskbar button, and a zero timeout uses the cursor blink rate.
-			fInfo.cbSize = System.Convert.ToUInt32(Marshal.SizeOf(fInfo));
+			fInfo.cbSize = Convert.ToUInt32(Marshal.SizeOf(fInfo));
 			fInfo.hwnd = this.Handle;
 			fInfo.dwFlags = FLASHW_ALL;
 			fInfo.uCount = 5;
@@ -911,16 +910,15 @@ namespace com.rennebex.kybernetes.view
 					// when it follows a completed task.
 					if (lastDoDate.calculateDateDiff(data.DoDate) != 0 || isCompletedTask)
 					{
-						string str = " ";
-						this.addIndexPanel(str);
+						this.addIndexPanel(" ");
 					}
 
 					// The slot/date heading is repeated after any completed task, even if slot and
 					// date match the last heading.
 					if (lastTimeArea != data.TimeArea || lastDoDate.calculateDateDiff(data.DoDate) != 0 || isCompletedTask)
 					{
-						string str = "-- " + data.TimeArea + " -- on " + data.DoDate.getDateString("yyyy/MM/dd");
-						this.addIndexPanel(str);
+						string heading = "-- " + data.TimeArea + " -- on " + data.DoDate.getDateString("yyyy/MM/dd");
+						this.addIndexPanel(heading);
 					}
 					lastTimeArea = data.TimeArea;
 					lastDoDate = data.DoDate;
@@ -932,8 +930,7 @@ namespace com.rennebex.kybernetes.view
 					// positive.
 					if ( lastDoDate.calculateDateDiff(data.DoDate) > 0)
 					{
-						string str = " ";
-						this.addIndexPanel(str);
+						this.addIndexPanel(" ");
 					}
 
 					lastTimeArea = data.TimeArea;
@@ -942,7 +939,7 @@ namespace com.rennebex.kybernetes.view
 				}
 
 				this.addPanel(data);
-			};
+			}
 		}
 
 		private void splConsole_SplitterMoved(object sender, SplitterEventArgs e)

@@ -37,7 +37,7 @@ namespace com.rennebex.kybernetes.view
 						// Each label overlaps its left neighbour by one pixel: ID sits at 0 with
 						// width 41, and Date starts at 40. With an expansion of 155, 見積H starts at
 						// 550.
-						Panel _headerRow = new Panel
+						return new Panel
 						{
 								Controls = 
 								{									
@@ -58,12 +58,10 @@ namespace com.rennebex.kybernetes.view
 									new CustomLabel ("T", frColor, FontStyle.Regular, 9.0F, otherWidthStartMap+390, 21, 16, ContentAlignment.MiddleCenter),
 									new CustomLabel ("P", frColor, FontStyle.Regular, 9.0F, otherWidthStartMap+410, 21, 16, ContentAlignment.MiddleCenter)
 								},
-								Location = new System.Drawing.Point (0, 0),
-								Size = new System.Drawing.Size (845 + memoExpansion, 16),
+								Location = new Point (0, 0),
+								Size = new Size (845 + memoExpansion, 16),
 								TabStop = false
 						};
-
-						return _headerRow;
 				}
 		}
 }

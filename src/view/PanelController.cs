@@ -22,8 +22,8 @@ namespace com.rennebex.kybernetes.view
         private BaseForm baseForm;
 
         /// <summary>
-        /// Holds the SortID of the row built last; the double-click handler reads this field, so
-        /// after several rows every row reports the last one's ID.
+        /// Holds the SortID of the row this controller built; the double-click handler reads this
+        /// field. BaseForm makes a new controller for every row.
         /// </summary>
         private int sortID;
 
@@ -199,7 +199,7 @@ namespace com.rennebex.kybernetes.view
             this.TabIndex = 0;
             this.TextAlign = ContentAlignment.MiddleLeft;
             
-            this.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left)));
+            this.Anchor = AnchorStyles.Top | AnchorStyles.Left;
         }
 
         public CustomLabel(string text, Color FRColor, FontStyle style, float size, int location, int colsize,int rowSize,ContentAlignment align)
