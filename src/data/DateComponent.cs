@@ -36,7 +36,7 @@ namespace com.rennebex.kybernetes.data
 				{
 						// The year is today's year at the time of the call, so month 2 with day 29
 						// throws in a non-leap year.
-						this.innerDate = new DateTime(System.DateTime.Today.Year, month, day);
+						this.innerDate = new DateTime(DateTime.Today.Year, month, day);
 
 				}
 		
@@ -78,7 +78,7 @@ namespace com.rennebex.kybernetes.data
 								{
 										String monthStr = dateStr.Substring(0, 2);
 										String dayStr = dateStr.Substring(2, 2);
-										this.innerDate = new DateTime(System.DateTime.Today.Year,int.Parse(monthStr), int.Parse(dayStr));				
+										this.innerDate = new DateTime(DateTime.Today.Year,int.Parse(monthStr), int.Parse(dayStr));				
 								}
 								else
 								{

@@ -229,10 +229,10 @@ namespace com.rennebex.kybernetes.data
             // Always returns 0 to 1439. When this time is earlier, a day is added: from 23:00 to
             // 01:00 is 60 + 1440 - 1380 = 120.
             if(this.TotalMinute >= from.TotalMinute) {
-                return decimal.ToInt32(Math.Abs(this.TotalMinute - from.TotalMinute));
+                return Math.Abs(this.TotalMinute - from.TotalMinute);
             }
             int tmpMinute = this.TotalMinute + 24*60;
-            return decimal.ToInt32(Math.Abs(tmpMinute - from.TotalMinute));
+            return Math.Abs(tmpMinute - from.TotalMinute);
         }
 
         public TimeComponent getSubtractionComponent(TimeComponent from) {

@@ -28,7 +28,7 @@ namespace com.rennebex.kybernetes.data.DAO
         public Color BGColorObject
         {
             get {
-                return System.Drawing.Color.FromArgb(_bgcolor);
+                return Color.FromArgb(_bgcolor);
                  
             }
             
@@ -43,7 +43,7 @@ namespace com.rennebex.kybernetes.data.DAO
         public Color FRColorObject
         {
             get {
-                return System.Drawing.Color.FromArgb(_frColor);
+                return Color.FromArgb(_frColor);
             }
             
         }
@@ -60,8 +60,7 @@ namespace com.rennebex.kybernetes.data.DAO
         public SimpleDataBean dataForDropDown
         {
             get {
-                SimpleDataBean retVal = new SimpleDataBean(_categId.ToString(),_category);
-                return retVal;
+                return new SimpleDataBean(_categId.ToString(),_category);
             }
         }
 

@@ -124,9 +124,9 @@ namespace com.rennebex.kybernetes.data.DAO
         {
             get
             {
-                Decimal hour = (Decimal)forecastMin;
+                Decimal min = (Decimal)forecastMin;
                 
-                return  Decimal.Round(hour / 60, 2); ;
+                return  Decimal.Round(min / 60, 2);
             }
             set
             {

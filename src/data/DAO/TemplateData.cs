@@ -62,7 +62,7 @@ namespace com.rennebex.kybernetes.data.DAO
                 CategID = categID,
                 Contents = contents,
                 ForecastMin = forecastMin,
-                Project = string.IsNullOrWhiteSpace(project) ? (string)null : project,
+                Project = string.IsNullOrWhiteSpace(project) ? null : project,
                 Tags = tags
             };
         }

@@ -336,8 +336,7 @@ namespace com.rennebex.kybernetes.data.accessor{
 			List<object> args = new List<object>();
 			// The interval is written unchanged into REPEATFLG; zero or a negative value turns
 			// repeating off as far as isRepeatTask is concerned.
-			int flg = dayAfter;
-			args.Add(flg);
+			args.Add(dayAfter);
 			args.Add(id);
 
 			return TaskDBConnection.Connection.updateData(SqlDictionary.setRepeatTask, args);

@@ -51,12 +51,11 @@ namespace com.rennebex.kybernetes.data.accessor
 
 			List<TimeAreaCalcData> allList = this.getAllTimeAreaForCalc();
 
-			foreach (TimeAreaCalcData calcData1 in allList)
+			foreach (TimeAreaCalcData calcData in allList)
 			{
 				// These are the same rows as getAllTimeAreaForCalc, typed as TimeAreaData. The
 				// query still reads START and END.
-				TimeAreaData data = calcData1;
-				retList.Add(data);
+				retList.Add(calcData);
 			}
 
 			return retList;
