@@ -66,7 +66,7 @@ namespace com.rennebex.kybernetes.command.batch
                         form.cmdForBatch(reading);
                     }
                 }
-            }catch(System.Exception e)
+            }catch(Exception e)
             {
                 // Any read or command error is wrapped and rethrown instead of returning false.
                 throw new KybernetesApplicationException(e);

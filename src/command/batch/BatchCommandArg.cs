@@ -14,7 +14,6 @@ namespace com.rennebex.kybernetes.command.batch
         public void split(string arguments)
         {
             String[] param = arguments.Split(new Char[] {' '});
-            string temp = param[0].ToLower();
             if(param.Length == 1)
             {
                 needSelect = false;

@@ -107,7 +107,7 @@ namespace com.rennebex.kybernetes.command.change
                                 decimal decForecast;
                                 if (decimal.TryParse(fcParam, out decForecast))
                                 {
-                                    _data.ForecastMin = decimal.ToInt32((decForecast) * 60);
+                                    _data.ForecastMin = decimal.ToInt32(decForecast * 60);
                                 }
                             }
                             else

@@ -33,7 +33,7 @@ namespace com.rennebex.kybernetes.command.change
             {
                 this.splitResult = false;
             }
-            else if (splitData[1].Contains(":") == true)
+            else if (splitData[1].Contains(":"))
             {
                 string[] delDateData = splitData[1].Split(new char[] { ':' } );
                 try

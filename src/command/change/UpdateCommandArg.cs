@@ -20,7 +20,7 @@ namespace com.rennebex.kybernetes.command.change
 						}
 				}
 
-				private bool cq;
+				private bool _changeDialog;
 
 				/// <summary>
 				/// ダイアログを表示するかどうか - データ取得のみでなく、書き込みを行うものは
@@ -28,34 +28,34 @@ namespace com.rennebex.kybernetes.command.change
 				/// </summary>
 				public bool changeDialog
 				{
-						get { return cq; }
-						private set { this.cq = value; }
+						get { return _changeDialog; }
+						private set { this._changeDialog = value; }
 				}
 
 				public void split(String arguments)
 				{
 						// With no second word there is no sort number, and the split fails.
 						String[] splitted = arguments.Split(' ');					
-						String fookingArgument = splitted.Length > 1 ? splitted[1] : String.Empty;
+						String sortIDText = splitted.Length > 1 ? splitted[1] : String.Empty;
 						// Words from the third one on are modifiers in KEY:VALUE form, such as
 						// @:A, D:0515 or F:1.5h.
-						List<String> maquelsDeHealthShop = new List<String>();
+						List<String> modifiers = new List<String>();
 						// さて、最初のスペース区切りで２番目以降にはなにやら記号が付いている
 
 						for (int i = 2; i < splitted.Length; i++)
 						{
-								maquelsDeHealthShop.Add(splitted[i]);
+								modifiers.Add(splitted[i]);
 						}
 
 						com.rennebex.kybernetes.data.accessor.TaskDataAccessor tda = com.rennebex.kybernetes.data.accessor.TaskDataAccessor.getObject;
 
 						// 最初の値がsort番号になります
-						int arg;
+						int sortID;
 						// A non-numeric sort number leaves _data null, which getSplitResult
 						// reports as failure.
-						if (int.TryParse(fookingArgument, out arg))
+						if (int.TryParse(sortIDText, out sortID))
 						{
-								this._data = tda.getTask(arg);
+								this._data = tda.getTask(sortID);
 						}
 						else
 						{
@@ -74,13 +74,12 @@ namespace com.rennebex.kybernetes.command.change
 						// changeDialog starts as true. Any modifier that is applied sets it to
 						// false, so the dialog is needed only when none apply.
 						bool contentsSet = false;
-						foreach (String currentArgs in maquelsDeHealthShop)
+						foreach (String currentArgs in modifiers)
 						{
 								// The keyed cases read eachSplit[1], so a word without a ':' is
 								// taken as plain text.
 								String[] eachSplit = currentArgs.Split(':');
 
-								bool isOK;
 								switch (eachSplit.Length > 1 ? eachSplit[0].ToUpper() : String.Empty)
 								{
 										// タイムエリア更新
@@ -99,9 +98,7 @@ namespace com.rennebex.kybernetes.command.change
 												// Only lengths 4 and 8 are tried, as MMdd or
 												// yyyyMMdd. A value of the right length that is not
 												// a valid date is ignored.
-												isOK = eachSplit[1].Length == 4 || eachSplit[1].Length == 8;
-
-												if (isOK)
+												if (eachSplit[1].Length == 4 || eachSplit[1].Length == 8)
 												{
 														try
 														{
@@ -138,7 +135,7 @@ namespace com.rennebex.kybernetes.command.change
 														decimal tmpDecTime;
 														if (decimal.TryParse(tmpStr, out tmpDecTime))
 														{
-																this._data.ForecastMin = decimal.ToInt32(tmpDecTime * (decimal)60);
+																this._data.ForecastMin = decimal.ToInt32(tmpDecTime * 60);
 																changeDialog = false;
 														}
 												}
@@ -195,7 +192,7 @@ namespace com.rennebex.kybernetes.command.change
 
 						// Success means a task was found. Modifiers that were ignored or rejected
 						// do not make the split fail.
-						return ((this._data == null) ? false : true);
+						return this._data != null;
 
 				}								
 		}

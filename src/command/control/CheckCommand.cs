@@ -36,10 +36,10 @@ namespace com.rennebex.kybernetes.command.control
                     // 自動時刻判定の時、タスクが無いならエラーをだす
                     if ((endTime != null) && (endTime.IsValid))
                     {
-                        if (accessor.startTask(task.SortID, endTime) == true)
+                        if (accessor.startTask(task.SortID, endTime))
                         {
                             //end処理実行
-                            if (accessor.endTask(task.SortID, endTime) == true)
+                            if (accessor.endTask(task.SortID, endTime))
                             {
                                 // The prompt appears only after end succeeds. Empty or cancelled
                                 // input adds no comment.
@@ -94,10 +94,10 @@ namespace com.rennebex.kybernetes.command.control
                     this.errorType = ErrorType.DataNotFound;
                     return false;
                 }
-                if (accessor.startTask(param.sortID, param.reportTime) == true)
+                if (accessor.startTask(param.sortID, param.reportTime))
                 {
                     //end処理実行
-                    if (accessor.endTask(param.sortID, param.reportTime) == true)
+                    if (accessor.endTask(param.sortID, param.reportTime))
                     {
 
                         string input = form.showInputBox("本タスクへのコメントをどうぞ。",

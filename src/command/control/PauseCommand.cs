@@ -82,7 +82,7 @@ namespace com.rennebex.kybernetes.command.control
 
                 // Reports the ended task's sort ID, not the copy's. If endTask fails, the pause
                 // fails.
-                message = message + "タスク " + taskEnded.SortID + " を中断します。" + System.Environment.NewLine;
+                message = message + "タスク " + taskEnded.SortID + " を中断します。" + Environment.NewLine;
 
             }
             else

@@ -37,8 +37,7 @@ namespace com.rennebex.kybernetes.command.control {
 
 			if(data.EndTime != null && data.EndTime.IsValid) {
 				//終了時間更新確認
-				bool answer =  YesNoDialog.show("本タスクは既に終了しています。終了時間を更新しますか？");
-				if(!answer) {
+				if(!YesNoDialog.show("本タスクは既に終了しています。終了時間を更新しますか？")) {
 					//キャンセル
 					message = "処理を中断しました。";
 					// Declining the overwrite returns true, so the cancel message is shown as a

@@ -39,16 +39,15 @@ namespace com.rennebex.kybernetes.command.Control
 
             // #####登録処理#####
             this.sortID = data.SortID;
-            var dataaccs = TaskDataAccessor.getObject;
 
             taskAcs.insertTask(data);
             
             // The start and end calls need the inserted row, so they come after the insert; their
             // return values are ignored.
-            dataaccs.startTask(data.SortID
+            taskAcs.startTask(data.SortID
                 , TaskDataAccessor.getObject.getNextStartTime(data.DoDate));
-            dataaccs.endTask(data.SortID, TimeComponent.justNow());
-            dataaccs.updateTagofTask(data.SortID, "!!");
+            taskAcs.endTask(data.SortID, TimeComponent.justNow());
+            taskAcs.updateTagofTask(data.SortID, "!!");
 
             return true;
         }

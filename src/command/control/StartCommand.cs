@@ -24,14 +24,14 @@ namespace com.rennebex.kybernetes.command.control
             if(param.AutoMode)
             {
                 // 自動モードの場合は終了しているタスクの一番最新の終了時刻を新たな時刻とする
-                TaskData doneData = accessor.getTask(param.sortID);
-                if(doneData != null)
+                TaskData targetTask = accessor.getTask(param.sortID);
+                if(targetTask != null)
                 {
                     // 終了したタスクがあるかどうか判定
-                    TimeComponent newTime = accessor.getNextStartTime(doneData.DoDate);
+                    TimeComponent newTime = accessor.getNextStartTime(targetTask.DoDate);
                     if(newTime != null && newTime.IsValid)
                     {
-                        isSuccess = accessor.startTask(doneData.SortID, newTime);
+                        isSuccess = accessor.startTask(targetTask.SortID, newTime);
                     }
                     else
                     {
@@ -67,7 +67,7 @@ namespace com.rennebex.kybernetes.command.control
                 // nothing.
                 if(!string.IsNullOrEmpty(path))
                 {
-                    Process ret = Process.Start(path);
+                    Process.Start(path);
                 }
             }
 

@@ -60,9 +60,7 @@ namespace com.rennebex.kybernetes.command.reference
             // The estimate runs chained after the list with an empty argument, so it always covers
             // today, not a searched date.
             form.showOnPanel(resultList);
-            EstimateCommandArg arg2 = new EstimateCommandArg();
-            EstimateCommand com2 = new EstimateCommand();
-            setChainCommand(arg2, com2);
+            setChainCommand(new EstimateCommandArg(), new EstimateCommand());
 
             // Empty message so the command line shows nothing after a normal listing.
             message = string.Empty;

@@ -60,7 +60,7 @@ namespace com.rennebex.kybernetes.command.reference
             // start. Later tasks with a recorded start are skipped and not listed.
             bool first = false;
             string tmpStart;
-            string tmPEnd;
+            string tmpEnd;
 
             foreach(TaskData taskdata in dailyList)
             {
@@ -77,8 +77,8 @@ namespace com.rennebex.kybernetes.command.reference
                 //予測時間を加算して次回行を作成していく                    
                 tmpTimeComp.add(taskdata.ForecastMin);
                 
-                tmPEnd= tmpTimeComp.ToString();
-                retLst.Add(" " + taskdata.SortID + " "  + tmpStart + " ～ " + tmPEnd + "  " + taskdata.Contents);
+                tmpEnd= tmpTimeComp.ToString();
+                retLst.Add(" " + taskdata.SortID + " "  + tmpStart + " ～ " + tmpEnd + "  " + taskdata.Contents);
             }
 
             retLst.Add(string.Empty);

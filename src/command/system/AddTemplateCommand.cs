@@ -11,11 +11,11 @@ namespace com.rennebex.kybernetes.command.system
             // The cast relies on this command always being paired with an AddTemplateCommandArg.
             AddTemplateCommandArg arg = (AddTemplateCommandArg)argument;
 
-            int targetTaskId = arg.sortID;
+            int sortID = arg.sortID;
 
             // The template is copied from the task whose number the user typed, passed as its sort
             // ID.
-            TaskData task = TaskDataAccessor.getObject.getTask(targetTaskId);
+            TaskData task = TaskDataAccessor.getObject.getTask(sortID);
             if (task == null)
             {
                 errorType = ErrorType.DataNotFound;

@@ -12,12 +12,9 @@ namespace com.rennebex.kybernetes.command.system
             // other type throws here.
             this.param = (DateCommandArg)this.argument;//cast!
             //set new today date:
-            bool isChanged =
-                SettingDataAccessor.getObject.setToday(
-                    this.param.TodayDateComp);
             // The accessor's result decides success, so a rejected date routes to the error
             // message.
-            return isChanged;
+            return SettingDataAccessor.getObject.setToday(this.param.TodayDateComp);
         }
 
         protected override string turnMessage()

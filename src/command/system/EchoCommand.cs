@@ -1,5 +1,3 @@
-using com.rennebex.kybernetes.command.SYSTEM;
-
 namespace com.rennebex.kybernetes.command.SYSTEM
 {
     /// <summary>

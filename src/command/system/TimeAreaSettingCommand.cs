@@ -9,10 +9,10 @@ namespace com.rennebex.kybernetes.command.system
 		{
 				protected override bool execute()
 				{  
-						System.Collections.Generic.List<com.rennebex.kybernetes.data.DAO.TimeAreaData> lista   = com.rennebex.kybernetes.data.accessor.TimeAreaDataAccessor.getObject.getAllTimeArea();
+						List<TimeAreaData> timeAreaList = TimeAreaDataAccessor.getObject.getAllTimeArea();
 						// Success is returned whatever happens in the dialog. turnMessage is
 						// empty, so nothing further is printed.
-						form.invokeTimeareaSettingDialog(lista);
+						form.invokeTimeareaSettingDialog(timeAreaList);
 						return true;
 				}
 
