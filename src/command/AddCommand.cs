@@ -149,11 +149,11 @@ namespace com.rennebex.kybernetes.command
                 // unparsable hour value leaves 0.
                 if (fc.ToLower().EndsWith("h"))
                 {
-                    String fc2 = fc.Substring(0, fc.Length - 1);
-                    decimal t;
-                    if (decimal.TryParse(fc2, out t))
+                    String hourText = fc.Substring(0, fc.Length - 1);
+                    decimal hours;
+                    if (decimal.TryParse(hourText, out hours))
                     {
-                        Rdata.ForecastMin = decimal.ToInt32(t * 60);
+                        Rdata.ForecastMin = decimal.ToInt32(hours * 60);
                     }
                 }
                 else

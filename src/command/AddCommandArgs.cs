@@ -67,27 +67,27 @@ namespace com.rennebex.kybernetes.command
                     case "F":
                         if (splitArg[1].ToLower().EndsWith("h"))
                         {
-                            string str2 = splitArg[1].Substring(0, splitArg[1].Length - 1);
-                            decimal num;
-                            if (!decimal.TryParse(str2, out num))
+                            string hourText = splitArg[1].Substring(0, splitArg[1].Length - 1);
+                            decimal hours;
+                            if (!decimal.TryParse(hourText, out hours))
                                 break;
                             // "2h" becomes 120 minutes; plain numbers are minutes, with decimals
                             // truncated by ToInt32.
-                            this._data.ForecastMin = decimal.ToInt32(num * 60M);
+                            this._data.ForecastMin = decimal.ToInt32(hours * 60M);
                         }
                         else
                         {
-                            decimal x;
-                            if (!decimal.TryParse(splitArg[1], out x))
+                            decimal minutes;
+                            if (!decimal.TryParse(splitArg[1], out minutes))
                                 break;
-                            this._data.ForecastMin = decimal.ToInt32(x);
+                            this._data.ForecastMin = decimal.ToInt32(minutes);
                         }
                         break;
                     case "N":
-                        int res;
+                        int sortID;
                         // A sort id that is not a number becomes 0.
-                        if (int.TryParse(splitArg[1], out res))
-                            this._data.SortID = res;
+                        if (int.TryParse(splitArg[1], out sortID))
+                            this._data.SortID = sortID;
                         else
                             this._data.SortID = 0;
                         break;

@@ -25,10 +25,10 @@ namespace com.rennebex.kybernetes.command
                 return;
             }
             //以下、引数が足りているケース
-            string strz = splitarg[1];
+            string dateText = splitarg[1];
 
             // "today" uses the system date, formatted as yyyyMMdd, for example 20240105.
-            if (strz.ToLower() == "today")
+            if (dateText.ToLower() == "today")
             {
                 this.TodayDateComp = new DateComponent(DateTime.Today.ToString("yyyyMMdd"));
                 this.splitResult = true;
@@ -39,10 +39,10 @@ namespace com.rennebex.kybernetes.command
             // thrown.
             try
             {
-                this.TodayDateComp = new DateComponent(strz);
+                this.TodayDateComp = new DateComponent(dateText);
                 this.splitResult = true;
             }
-            catch (System.Exception)
+            catch (Exception)
             {
                 this.splitResult = false;
             }
@@ -63,7 +63,7 @@ namespace com.rennebex.kybernetes.command
 
         protected override bool execute()
         {
-            this.param = (DateCommandArg)(this.argument);
+            this.param = (DateCommandArg)this.argument;
             return SettingDataAccessor.getObject.setToday(param.TodayDateComp);
         }
 

@@ -15,7 +15,7 @@ namespace com.rennebex.kybernetes.command
         override protected bool execute()
         {
             var taskAcs = TaskDataAccessor.getObject;
-            this.param = (StartCommandArg)(this.argument);
+            this.param = (StartCommandArg)this.argument;
 
             if( !this.param.AutoMode )
                 return taskAcs.startTask(this.param.sortID

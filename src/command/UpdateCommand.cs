@@ -138,11 +138,11 @@ namespace com.rennebex.kybernetes.command
                 // unparsable number before the "h" leaves the old value unchanged.
                 if (fc.ToLower().EndsWith("h"))
                 {
-                    String fc2 = fc.Substring(0, fc.Length - 1);
-                    decimal t;
-                    if (decimal.TryParse(fc2, out t))
+                    String hourText = fc.Substring(0, fc.Length - 1);
+                    decimal hours;
+                    if (decimal.TryParse(hourText, out hours))
                     {
-                        td.ForecastMin = decimal.ToInt32(t * 60);
+                        td.ForecastMin = decimal.ToInt32(hours * 60);
                     }
                 }
                 else

@@ -91,19 +91,19 @@ namespace com.rennebex.kybernetes.command
                         // value is minutes and decimals are truncated.
                         if (splitArg[1].ToLower().EndsWith("h"))
                         {
-                            string str2 = splitArg[1].Substring(0, splitArg[1].Length - 1);
-                            decimal num;
-                            if (!decimal.TryParse(str2, out num))
+                            string hourText = splitArg[1].Substring(0, splitArg[1].Length - 1);
+                            decimal hours;
+                            if (!decimal.TryParse(hourText, out hours))
                                 break;
-                            this._data.ForecastMin = decimal.ToInt32(num * 60);
+                            this._data.ForecastMin = decimal.ToInt32(hours * 60);
                             this.changeDialog = false;
                             break;
                         }
 
-                        decimal x;
-                        if (!decimal.TryParse(splitArg[1], out x))
+                        decimal minutes;
+                        if (!decimal.TryParse(splitArg[1], out minutes))
                             break;
-                        this._data.ForecastMin = decimal.ToInt32(x);
+                        this._data.ForecastMin = decimal.ToInt32(minutes);
                         this.changeDialog = false;
                         break;
                     default:

@@ -64,12 +64,12 @@ namespace com.rennebex.kybernetes.command
             }
             form.showOnPanel(Result);
 
-            EstimateCommandArg argeReference = new EstimateCommandArg();
+            EstimateCommandArg argReference = new EstimateCommandArg();
             EstimateCommand cmdReference = new EstimateCommand();
 
             // The estimate only runs after the list has actually been shown. The early return
             // above skips it.
-            setChainCommand(argeReference, cmdReference);
+            setChainCommand(argReference, cmdReference);
 
             message = String.Empty;
             return true;

@@ -62,8 +62,7 @@ namespace com.rennebex.kybernetes.command.Control
                     // to confirm it first.
                     if (Int32.TryParse(ccargs.Comment, out inpuint))
                     {
-                        bool yn = YesNoDialog.show(ccargs.Comment + "をコメントとして入力しますか？");
-                        if (!yn)
+                        if (!YesNoDialog.show(ccargs.Comment + "をコメントとして入力しますか？"))
                         {
                             message = "処理を中断しました。";
                             // Declining counts as success, so the cancel notice is shown instead

@@ -11,7 +11,7 @@ namespace com.rennebex.kybernetes.command.batch
             // The file name is quoted so Notepad gets it as one argument. It is relative, so it
             // resolves against the working directory. Process.Start does not wait for the editor
             // to close.
-            System.Diagnostics.Process p = System.Diagnostics.Process.Start("notepad.exe", "\"batch.kysh\"");
+            System.Diagnostics.Process.Start("notepad.exe", "\"batch.kysh\"");
 
             return true;
         }

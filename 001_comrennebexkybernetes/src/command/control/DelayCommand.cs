@@ -45,17 +45,17 @@ namespace com.rennebex.kybernetes.command.Control
                 else
                 {
                     //インタラクティブ次の日を入力させる
-                    string num = form.showInputBox("何日先に延ばしますか？");
+                    string daysText = form.showInputBox("何日先に延ばしますか？");
 
                     // An empty or cancelled reply means zero days, and the task is still written
                     // back with its date unchanged.
-                    if (String.IsNullOrEmpty(num))
+                    if (String.IsNullOrEmpty(daysText))
                     {
-                        num = "0";
+                        daysText = "0";
                     }
                     // A reply that is not a number is rejected with the error message.
                     int days;
-                    if (!int.TryParse(num, out days))
+                    if (!int.TryParse(daysText, out days))
                     {
                         return false;
                     }
@@ -68,8 +68,7 @@ namespace com.rennebex.kybernetes.command.Control
             }
 
             //-- UPDATE処理
-            TaskDataAccessor dataaccessor = TaskDataAccessor.getObject;
-            return dataaccessor.delayTask(arg.sortID, retDate);
+            return TaskDataAccessor.getObject.delayTask(arg.sortID, retDate);
         }
 
         protected override string turnMessage()

@@ -15,7 +15,7 @@ namespace com.rennebex.kybernetes.command.Control
         
         protected override void split()
         {
-            // splitData appears to hold the command name, the task number and then the optional
+            // splitData holds the command name, the task number and then the optional
             // time, so a length of 2 means no time was given.
             if (this.splitData.Length == 2)
             {

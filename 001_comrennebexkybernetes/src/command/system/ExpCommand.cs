@@ -27,9 +27,9 @@ namespace com.rennebex.kybernetes.command.system
             using (StreamWriter writer = new StreamWriter(fileName, false, Encoding.GetEncoding("shift_jis")))
             {
                 writer.WriteLine(TaskData.CSVHeader);
-                foreach (TaskData cell in taskList)
+                foreach (TaskData task in taskList)
                 {
-                    writer.WriteLine(cell.CSVData);
+                    writer.WriteLine(task.CSVData);
                 }
                 // Close flushes the buffered lines to the file.
                 writer.Close();

@@ -22,8 +22,8 @@ namespace com.rennebex.kybernetes.command.SYSTEM
             // Show mode takes priority and never changes the setting.
             if (param.showMode)
             {
-                LogMode ret = sda.getLogMode();
-                message = "現在のログモードは " + ret.ToString() + " です。";
+                LogMode logMode = sda.getLogMode();
+                message = "現在のログモードは " + logMode.ToString() + " です。";
                 return true;
 
             }

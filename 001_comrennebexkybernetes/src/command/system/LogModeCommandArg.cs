@@ -22,10 +22,10 @@ namespace com.rennebex.kybernetes.command.SYSTEM
         /// </summary>
         public void split(string arguments)
         {
-            string[] tmp = arguments.Split(' ');
+            string[] args = arguments.Split(' ');
 
             //オプションが最後まで来ていたら
-            if (tmp.Length == 1)
+            if (args.Length == 1)
             {
                 showMode = true;
                 isValid = true;
@@ -35,21 +35,21 @@ namespace com.rennebex.kybernetes.command.SYSTEM
             // LogModeToChange is left unset on the show path and on the invalid path.
             showMode = false;
 
-            if (string.Equals(tmp[1].ToLower(), "debug"))
+            if (string.Equals(args[1].ToLower(), "debug"))
             {
                 LogModeToChange = LogMode.Debug;
                 isValid = true;
                 return;
             }
 
-            if (string.Equals(tmp[1].ToLower(), "trace"))
+            if (string.Equals(args[1].ToLower(), "trace"))
             {
                 LogModeToChange = LogMode.Trace;
                 isValid = true;
                 return;
             }
 
-            if (string.Equals(tmp[1].ToLower(), "error"))
+            if (string.Equals(args[1].ToLower(), "error"))
             {
                 LogModeToChange = LogMode.Error;
                 isValid = true;
