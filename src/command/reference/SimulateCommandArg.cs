@@ -10,7 +10,7 @@ namespace com.rennebex.kybernetes.command.reference
         public DateComponent targetDate { get; private set; }
 
         /// <summary>
-        /// A bare command leaves targetDate null, which EstimateCommand reads as today; a second
+        /// A bare command leaves targetDate null, which SimulateCommand reads as today; a second
         /// token that DateComponent rejects fails the split.
         /// </summary>
         public void split(string arguments)
