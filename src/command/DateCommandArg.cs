@@ -26,7 +26,7 @@ namespace com.rennebex.kybernetes.command
             {
                 // "today" is turned into the yyyyMMdd form of the system date so both routes build
                 // DateComponent the same way.
-                TodayDateComp = new DateComponent(System.DateTime.Today.ToString(@"yyyyMMdd"));
+                TodayDateComp = new DateComponent(DateTime.Today.ToString(@"yyyyMMdd"));
                 splitResult = true;
                 return;
             }

@@ -117,13 +117,13 @@ namespace com.rennebex.kybernetes.control
       // Each line is prefixed with a millisecond timestamp, for example 2000/01/02
       // 03:04:05.678---message.
       StringBuilder builder = new StringBuilder();
-      builder.Append(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff").ToString()).Append("---");
+      builder.Append(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff")).Append("---");
       builder.Append(logContents);
       try
       {
         // The file is opened in append mode and closed on every call, so no handle stays open
         // between messages; any write failure is swallowed.
-        this.writer = new StreamWriter(this.logpath,true,System.Text.Encoding.GetEncoding("shift_jis"));
+        this.writer = new StreamWriter(this.logpath,true,Encoding.GetEncoding("shift_jis"));
         this.writer.WriteLine(builder.ToString());
       }
       catch (Exception)

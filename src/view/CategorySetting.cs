@@ -68,7 +68,7 @@ namespace com.rennebex.kybernetes.view
       }
       // Clear and inserts go to updateData together as one list, in order; a category removed from
       // the list is dropped from the table here.
-      com.rennebex.kybernetes.data.connection.TaskDBConnection.Connection.updateData(sendList);
+      TaskDBConnection.Connection.updateData(sendList);
 
       this.Close();
     }
@@ -113,12 +113,12 @@ namespace com.rennebex.kybernetes.view
       // Selection is matched by name, so two categories with the same name would both be visited
       // and the last one wins.
       IEnumerable<CategoryData> list = this.innerCategList.Where(data => data.Category == this.CateglistBox.SelectedItem.ToString());
-      foreach (CategoryData data2 in list)
+      foreach (CategoryData data in list)
       {
-        this.txtCategName.Text = data2.Category;
-        this.frColor = data2.FRColorObject;
-        this.bgColor = data2.BGColorObject;
-        this.categId = data2.CategId;
+        this.txtCategName.Text = data.Category;
+        this.frColor = data.FRColorObject;
+        this.bgColor = data.BGColorObject;
+        this.categId = data.CategId;
         this.lblSample.ForeColor = this.frColor;
       }
     }
@@ -144,12 +144,12 @@ namespace com.rennebex.kybernetes.view
 
       // The new ID is one above the current maximum, or 1 for an empty list; for IDs 1, 2 and 5
       // the new ID is 6.
-      int num = 0;
+      int maxId = 0;
       if (this.CateglistBox.Items.Count > 0)
       {
-        num = this.innerCategList.Select(data1 => data1.CategId).Max();
+        maxId = this.innerCategList.Select(data1 => data1.CategId).Max();
       }
-      data.CategId = num + 1;
+      data.CategId = maxId + 1;
       this.innerCategList.Add(data);
       this.setCategoryList(this.innerCategList);
       this.txtCategName.Clear();
