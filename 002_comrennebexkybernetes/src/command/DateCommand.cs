@@ -23,10 +23,9 @@ namespace com.rennebex.kybernetes.command
         {
             this.param = (DateCommandArg)base.argument;
 
-            SettingDataAccessor accessorObject = SettingDataAccessor.getObject;
             // The working date is persisted through the settings accessor; its result becomes the
             // command's success.
-            return accessorObject.setToday(param.TodayDateComp);
+            return SettingDataAccessor.getObject.setToday(param.TodayDateComp);
         }
 
         protected override String turnMessage()

@@ -14,14 +14,14 @@ namespace com.rennebex.kybernetes.command
         protected override bool execute()
         {
             HelpCommandArg arg = (HelpCommandArg)argument;
-            var ox = CommandDataAccessor.getObject;
+            var cda = CommandDataAccessor.getObject;
 
             switch (arg.SubCommandType)
             {
                 // "help all" and a bare "help" print the same full command list.
                 case HelpCommandType.ALL:
                 case HelpCommandType.None:
-                    var hlist = ox.getAllHelp();
+                    var hlist = cda.getAllHelp();
 
                     var list = new List<String>();
                     list.Add(String.Empty);
@@ -45,12 +45,12 @@ namespace com.rennebex.kybernetes.command
 
                     // The name is already lowercased by HelpCommandArg, so this lookup is
                     // case-insensitive for the user.
-                    HelpData hdata = ox.getHelpData(arg.HelpCommandStr);
+                    HelpData hdata = cda.getHelpData(arg.HelpCommandStr);
 
                     if (hdata != null)
                     {
                         // Aliases are only fetched once the command is known to exist.
-                        String alies = ox.getAlies(arg.HelpCommandStr);
+                        String alies = cda.getAlies(arg.HelpCommandStr);
 
                         output.Add(String.Empty);
                         output.Add(@" HELP " + arg.HelpCommandStr);

@@ -46,7 +46,7 @@ namespace com.rennebex.kybernetes.view
 		// 最終行
 		private int lastRow = 17;
 		// フォアカラーの格納
-		private System.Drawing.Color frColor = System.Drawing.Color.White;
+		private Color frColor = Color.White;
 		// ===========================================
 		// 外部参照
 		// ===========================================
@@ -539,10 +539,10 @@ namespace com.rennebex.kybernetes.view
 		public void addIndexPanel(string timeArea)
 		{
 			// パネルオブジェクト
-			IndexPanelController indexPanel = new IndexPanelController();
+			IndexPanelController indexPanelCtl = new IndexPanelController();
 
 			// 生成
-			Panel newPanel = indexPanel.createRow(timeArea, pnlTask.Width, lastRow, frColor);
+			Panel newPanel = indexPanelCtl.createRow(timeArea, pnlTask.Width, lastRow, frColor);
 
 			pnlTask.Controls.Add(newPanel);
 			// Index rows advance lastRow by the same rule as task rows, height minus one, so both
@@ -557,7 +557,7 @@ namespace com.rennebex.kybernetes.view
 			txtInput.Text += data + " ";
 			txtInput.Focus();
 			// 文末にカーソルを持ってくる
-			txtInput.Select(txtInput.Text.Length - 0, 0);
+			txtInput.Select(txtInput.Text.Length, 0);
 		}
 
 		/// <summary>
@@ -607,7 +607,7 @@ namespace com.rennebex.kybernetes.view
 				clock = new ClockForm();
 			}
 			// 親を登録してフォーカスを戻すイベント登録
-			clock.Owner = (Form)this;
+			clock.Owner = this;
 			// モードレスで表示
 			clock.Show();
 		}
@@ -624,7 +624,7 @@ namespace com.rennebex.kybernetes.view
 				clock = new ClockForm(title);
 			}
 			// 親を登録してフォーカスを戻すイベント登録
-			clock.Owner = (Form)this;
+			clock.Owner = this;
 			// モードレスで表示
 			clock.Show();
 		}
@@ -701,13 +701,13 @@ namespace com.rennebex.kybernetes.view
 					e.SuppressKeyPress = true;
 					txtInput.Text = history.prevCommand();
 					// 文末にカーソルを持ってくる
-					txtInput.Select(txtInput.Text.Length - 0, 0);
+					txtInput.Select(txtInput.Text.Length, 0);
 					break;
 				case Keys.Down:
 					e.SuppressKeyPress = true;
 					txtInput.Text = history.nextCommand();
 					// 文末にカーソルを持ってくる
-					txtInput.Select(txtInput.Text.Length - 0, 0);
+					txtInput.Select(txtInput.Text.Length, 0);
 					break;
 				// スクロール
 				case Keys.Next:
@@ -717,11 +717,11 @@ namespace com.rennebex.kybernetes.view
 					// 下にスクロール
 					if (e.Control)
 					{
-						pnlTask.AutoScrollPosition = new System.Drawing.Point(0, scrollPt + 25);
+						pnlTask.AutoScrollPosition = new Point(0, scrollPt + 25);
 					}
 					else
 					{
-						pnlTask.AutoScrollPosition = new System.Drawing.Point(0, scrollPt + miniTaskHeight);
+						pnlTask.AutoScrollPosition = new Point(0, scrollPt + miniTaskHeight);
 					}
 					break;
 				case Keys.Prior:
@@ -729,11 +729,11 @@ namespace com.rennebex.kybernetes.view
 					// 上にスクロール
 					if (e.Control)
 					{
-						pnlTask.AutoScrollPosition = new System.Drawing.Point(0, scrollPt - 25);
+						pnlTask.AutoScrollPosition = new Point(0, scrollPt - 25);
 					}
 					else
 					{
-						pnlTask.AutoScrollPosition = new System.Drawing.Point(0, scrollPt - miniTaskHeight);
+						pnlTask.AutoScrollPosition = new Point(0, scrollPt - miniTaskHeight);
 					}
 					break;
 
@@ -816,7 +816,7 @@ namespace com.rennebex.kybernetes.view
 			// IMEモード
 			inBox.ImeMode = imeMode;
 			// モーダルなダイアログ
-			inBox.Owner = (Form)this;
+			inBox.Owner = this;
 
 			DialogResult ret = inBox.ShowDialog();
 			inBox.Dispose();
@@ -871,7 +871,7 @@ namespace com.rennebex.kybernetes.view
 			ibox.StartPosition = FormStartPosition.CenterParent;
 			ibox.setDropData(list);
 			// モーダルなダイアログ
-			ibox.Owner = (Form)this;
+			ibox.Owner = this;
 
 			DialogResult ret = ibox.ShowDialog();
 			ibox.Dispose();
@@ -897,7 +897,7 @@ namespace com.rennebex.kybernetes.view
 			ibox.StartPosition = FormStartPosition.CenterParent;
 			ibox.setDropData(list);
 			// モーダルなダイアログ
-			ibox.Owner = (Form)this;
+			ibox.Owner = this;
 
 			DialogResult ret = ibox.ShowDialog();
 			ibox.Dispose();
@@ -925,7 +925,7 @@ namespace com.rennebex.kybernetes.view
 			Clipboard.SetDataObject(rConsole.SelectedText.Trim());
 			txtInput.Focus();
 			// 文末にカーソルを持ってくる
-			txtInput.Select(txtInput.Text.Length - 0, 0);
+			txtInput.Select(txtInput.Text.Length, 0);
 		}
 
 		/// <summary>
@@ -938,7 +938,7 @@ namespace com.rennebex.kybernetes.view
 			Clipboard.SetDataObject(rEstConsole.SelectedText.Trim());
 			txtInput.Focus();
 			// 文末にカーソルを持ってくる
-			txtInput.Select(txtInput.Text.Length - 0, 0);
+			txtInput.Select(txtInput.Text.Length, 0);
 		}
 		#endregion
 
@@ -1161,7 +1161,7 @@ namespace com.rennebex.kybernetes.view
 			Clipboard.SetDataObject(rTotalConsole.SelectedText.Trim());
 			txtInput.Focus();
 			// 文末にカーソルを持ってくる
-			txtInput.Select(txtInput.Text.Length - 0, 0);
+			txtInput.Select(txtInput.Text.Length, 0);
 		}
 	}
 }

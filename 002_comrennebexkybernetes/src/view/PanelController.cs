@@ -44,7 +44,7 @@ namespace com.rennebex.kybernetes.view
       FontStyle font;
       FontStyle fontMax;
       float fontSize;
-      float fontSizeMax;
+      float contentSize;
       int rowHeight = 0;
 
       // Completed rows are sized by the actual minutes, open rows by the estimate: 120 or more
@@ -57,25 +57,25 @@ namespace com.rennebex.kybernetes.view
         if (data.RealMin >= 120)
         {
           fontSize = 14;
-          fontSizeMax = 12;
+          contentSize = 12;
           rowHeight = 30;
         }
         else if (data.RealMin >= 90)
         {
           fontSize = 12;
-          fontSizeMax = 12;
+          contentSize = 12;
           rowHeight = 26;
         }
         else if (data.RealMin >= 60)
         {
           fontSize = 10;
-          fontSizeMax = 9;
+          contentSize = 9;
           rowHeight = 24;
         }
         else
         {
           fontSize = 9;
-          fontSizeMax = 9;
+          contentSize = 9;
           rowHeight = 18;
         }
       }
@@ -84,25 +84,25 @@ namespace com.rennebex.kybernetes.view
         if (data.ForecastMin >= 120)
         {
           fontSize = 14;
-          fontSizeMax = 12;
+          contentSize = 12;
           rowHeight = 30;
         }
         else if (data.ForecastMin >= 90)
         {
           fontSize = 12;
-          fontSizeMax = 12;
+          contentSize = 12;
           rowHeight = 26;
         }
         else if (data.ForecastMin >= 60)
         {
           fontSize = 10;
-          fontSizeMax = 9;
+          contentSize = 9;
           rowHeight = 24;
         }
         else
         {
           fontSize = 9;
-          fontSizeMax = 9;
+          contentSize = 9;
           rowHeight = 18;
         }
         // A started open task is underlined and gets one extra pixel of height, for example 24
@@ -130,8 +130,8 @@ namespace com.rennebex.kybernetes.view
       }
       int chronoLocation = 395 + shiftLocation;
       
-      // Only the last row built is remembered, so a double-click on any row passes the ID of the
-      // most recently created row.
+      // Each row has its own controller (BaseForm.addPanel makes a new one per row), so a
+      // double-click passes the ID of the row clicked.
       sortID = data.SortID;
 
       basePanel.Controls.Add(new CustomLabel(data.SortID.ToString(), fontColor, FontStyle.Regular, 9, 0, 41, rowHeight, ContentAlignment.MiddleRight));
@@ -142,7 +142,7 @@ namespace com.rennebex.kybernetes.view
       basePanel.Controls.Add(new CustomLabel(data.TimeArea, fontColor, font, 9, 120, 21 , rowHeight, ContentAlignment.MiddleCenter));
 
       basePanel.Controls.Add(new CustomLabel(data.Category  , fontColor2, font, 9, 140, 81 , rowHeight));
-      basePanel.Controls.Add(new CustomLabel(data.Contents, fontColor, font, fontSizeMax, 220 , 175+shiftLocation, rowHeight));
+      basePanel.Controls.Add(new CustomLabel(data.Contents, fontColor, font, contentSize, 220 , 175+shiftLocation, rowHeight));
 
       basePanel.Controls.Add(new CustomLabel(data.getForcastHourStr, fontColor, fontMax, fontSize, chronoLocation, 51, rowHeight, ContentAlignment.MiddleRight));
       basePanel.Controls.Add(new CustomLabel(data.ForecastMin.ToString() , fontColor, fontMax, fontSize, chronoLocation + 50, 51, rowHeight, ContentAlignment.MiddleRight));

@@ -14,7 +14,7 @@ namespace com.rennebex.kybernetes.command.SYSTEM
         protected override bool execute()
         {
             //dbFileName格納
-            dbFileName = System.AppDomain.CurrentDomain.BaseDirectory
+            dbFileName = AppDomain.CurrentDomain.BaseDirectory
                          + TaskDBConnection.Connection.targetDbFile();
 
             //出力対象ファイルの格納

@@ -17,8 +17,6 @@ namespace com.rennebex.kybernetes.command.batch
         {
             String[] tempArgs = arguments.Split(' ');
 
-            String tempStr = tempArgs[0].ToLower();
-
             // With only the command word the user picks the file in a dialog, and BatchArguments
             // is left null.
             if (tempArgs.Length == 1)

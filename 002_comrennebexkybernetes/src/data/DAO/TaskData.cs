@@ -75,12 +75,12 @@ namespace com.rennebex.kybernetes.data.DAO
         {
             get 
             {
-                decimal min = (decimal)(this.forecastMin);
+                decimal min = (decimal)this.forecastMin;
                 return decimal.Round( min/ 60.0m, 2);
             }
             set 
             {
-                forecastMin = decimal.ToInt32(value * (decimal)(60));
+                forecastMin = decimal.ToInt32(value * 60);
             }
         }
         public string getForcastHourStr { get { return this.forecastHour.ToString("0.00"); } }

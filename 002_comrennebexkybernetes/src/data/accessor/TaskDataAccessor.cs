@@ -397,10 +397,10 @@ namespace com.rennebex.kybernetes.data.accessor
             }
 
             // 完了は全件移動
-            MultiSQLRunnningBean sompLeteCommand = new MultiSQLRunnningBean(SqlDictionary.suppressCompleteTask, new List<object>());
+            MultiSQLRunnningBean suppressCommand = new MultiSQLRunnningBean(SqlDictionary.suppressCompleteTask, new List<object>());
             // The statement for completed tasks is appended after all renumbering statements, so
             // it runs last in the same batch.
-            commandList.Add(sompLeteCommand);
+            commandList.Add(suppressCommand);
 
 
 
@@ -634,9 +634,9 @@ namespace com.rennebex.kybernetes.data.accessor
             }));
             // Distinct removes duplicates across tasks and keeps the order in which each tag first
             // appears.
-            string[] nonRedit = wkList.Distinct().ToArray();
+            string[] distinctTags = wkList.Distinct().ToArray();
             List<SimpleDataBean> retList = new List<SimpleDataBean>();
-            foreach (string tag in nonRedit)
+            foreach (string tag in distinctTags)
             {
                 retList.Add(new SimpleDataBean(tag, tag));
             }
