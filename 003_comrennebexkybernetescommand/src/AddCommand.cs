@@ -79,9 +79,9 @@ namespace com.rennebex.kybernetes.command
                         // plain number is taken as minutes.
                         if (subArg[1].ToLower().EndsWith("h"))
                         {
-                            String preallHour = subArg[1].Substring(0, subArg[1].Length - 1);
+                            String hourText = subArg[1].Substring(0, subArg[1].Length - 1);
                             decimal inputHourNum;
-                            if (decimal.TryParse(preallHour, out inputHourNum))
+                            if (decimal.TryParse(hourText, out inputHourNum))
                             {
                                 // decimal.ToInt32 drops the fraction, so "0.01h" (0.6 minutes)
                                 // becomes 0 and the estimate dialog is shown again.

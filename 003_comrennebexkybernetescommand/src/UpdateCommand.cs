@@ -22,7 +22,7 @@ namespace com.rennebex.kybernetes.command
             String[] agrlist = arguments.Split(' ');
 
             // A missing task number leaves no data, which fails the split.
-            String targetTaskIDString = agrlist.Length > 1 ? agrlist[1] : String.Empty;
+            String sortIDText = agrlist.Length > 1 ? agrlist[1] : String.Empty;
             
             List<String> subCommands = new List<string>();
             for (int argc = 2; argc < agrlist.Length; argc++)
@@ -31,12 +31,12 @@ namespace com.rennebex.kybernetes.command
             }
 
             TaskDataAccessor accsessor = TaskDataAccessor.getObject;
-            int TargetTaskID;
-            if (int.TryParse(targetTaskIDString, out TargetTaskID))
+            int sortID;
+            if (int.TryParse(sortIDText, out sortID))
             {
                 // The task is loaded here during parsing, so option values overwrite the stored
                 // copy directly.
-                this._data = accsessor.getTask(TargetTaskID);
+                this._data = accsessor.getTask(sortID);
                 // No task with that number also fails the split.
                 if (_data == null)
                 {
@@ -87,19 +87,19 @@ namespace com.rennebex.kybernetes.command
                     case "F":
                         if (subArg[1].ToLower().EndsWith("h"))
                         {
-                            String preallHour = subArg[1].Substring(0, subArg[1].Length - 1);
+                            String hourText = subArg[1].Substring(0, subArg[1].Length - 1);
                             decimal inputHourNum;
-                            if (decimal.TryParse(preallHour, out inputHourNum))
+                            if (decimal.TryParse(hourText, out inputHourNum))
                             {
                                 _data.ForecastMin = decimal.ToInt32(inputHourNum * 60);
                                 this.changeDialog = false;
                             }
                         } else
                         {
-                            decimal inputHourNum;
-                            if (decimal.TryParse(subArg[1], out inputHourNum))
+                            decimal inputMinNum;
+                            if (decimal.TryParse(subArg[1], out inputMinNum))
                             {
-                                _data.ForecastMin = decimal.ToInt32(inputHourNum);
+                                _data.ForecastMin = decimal.ToInt32(inputMinNum);
                                 this.changeDialog = false;
                             }
                         }
@@ -121,7 +121,7 @@ namespace com.rennebex.kybernetes.command
 
         public Boolean getSplitResult()
         {
-            return !(this._data == null);
+            return this._data != null;
         }
     }
 

@@ -98,8 +98,7 @@ namespace com.rennebex.kybernetes.command.CRUD
             if (YesNoDialog.show(targetCount + "件のタスクを削除します。よろしいですか？"))
             {
                 taskAccess.deleteTask(args.targetIDFrom, args.targetIDTo);
-                // Run after the task delete, presumably so comments whose tasks are gone can be
-                // cleared.
+                // Run after the task delete, so comments whose tasks are gone are cleared.
                 CommentDataAccessor.getObject.deleteCommentWithTask();
                 return true;
             }
