@@ -2,7 +2,7 @@ using com.rennebex.kybernetes.command.template;
 using com.rennebex.kybernetes.data;
 
 namespace com.rennebex.kybernetes.command {
-    class StartCommandArg : com.rennebex.kybernetes.command.template.StandardCommandArg {
+    class StartCommandArg : StandardCommandArg {
 
         public TimeComponent StartTime { get; private set; }
         public bool AutoMode { get; private set; }

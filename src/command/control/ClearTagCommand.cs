@@ -12,7 +12,7 @@ namespace com.rennebex.kybernetes.command.Control {
 
             int sortId = param.sortID;
 
-            return TaskDataAccessor.getObject.clearTagOfTask(sortId); ;
+            return TaskDataAccessor.getObject.clearTagOfTask(sortId);
         }
         protected override string turnMessage() {
             return "タグをクリアしました。";

@@ -16,14 +16,14 @@ namespace com.rennebex.kybernetes.command.Control
         /// <summary>
         /// Kept in fields so turnMessage can build the result text after execute has run.
         /// </summary>
-        int taskID;
+        int sortID;
         DateComponent retDate;
 
         protected override bool execute()
         {
             DelayCommandArg param = (DelayCommandArg)argument;
 
-            taskID = param.sortID;
+            sortID = param.sortID;
 
             if (param.nextDate == null)
             {
@@ -44,16 +44,16 @@ namespace com.rennebex.kybernetes.command.Control
                 }
                 else
                 {
-                    string strDate = form.showInputBox("何日先に延ばしますか？");
+                    string daysText = form.showInputBox("何日先に延ばしますか？");
                     // An empty or cancelled prompt counts as 0 days.
-                    if (string.IsNullOrEmpty(strDate))
+                    if (string.IsNullOrEmpty(daysText))
                     {
-                        strDate = "0";
+                        daysText = "0";
                     }
 
                     // Text that is not a number is rejected with the error message.
                     int days;
-                    if (!int.TryParse(strDate, out days))
+                    if (!int.TryParse(daysText, out days))
                     {
                         return false;
                     }
@@ -69,7 +69,7 @@ namespace com.rennebex.kybernetes.command.Control
         }
         protected override string turnMessage()
         {
-            return "タスク" + taskID + "を" + retDate.getDateString() + "に延期しました。";
+            return "タスク" + sortID + "を" + retDate.getDateString() + "に延期しました。";
         }
 
         protected override string turnErrorMessage()

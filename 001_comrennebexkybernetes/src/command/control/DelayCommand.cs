@@ -16,13 +16,13 @@ namespace com.rennebex.kybernetes.command.Control
     class DelayCommand : AbCommand
     {
 
-        private int taskID;
+        private int sortID;
         DateComponent retDate;
 
         protected override bool execute()
         {
             DelayCommandArg arg = (DelayCommandArg) argument;
-            taskID = arg.sortID;
+            sortID = arg.sortID;
 
             if (null == arg.nextDate)
             {
@@ -74,7 +74,7 @@ namespace com.rennebex.kybernetes.command.Control
         protected override string turnMessage()
         {
             // This reads retDate, so it relies on execute having set it.
-            return "タスク" + taskID + "を" + retDate.getDateString() + "に延期しました。";
+            return "タスク" + sortID + "を" + retDate.getDateString() + "に延期しました。";
 
         }
 
